@@ -1,0 +1,241 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.IO;
+using System.IO.Compression;
+using System.Net;
+using System.Windows.Forms;
+
+namespace nkUpdater
+{
+    public partial class Form1 : Form
+    {
+               private WebClient client2 = new WebClient();
+        List<string> filesToDownload = new List<string>();
+        List<string> packagesFile = new List<string>();
+        bool wasSuccesful=true;
+        public Form1()
+        {
+            InitializeComponent();
+            client2.DownloadProgressChanged += new DownloadProgressChangedEventHandler(client2_DownloadProgressChanged);
+            client2.DownloadFileCompleted += new AsyncCompletedEventHandler(client2_DownloadFileCompleted);    
+        }
+
+        int unzipFile(string src, byte[] buffer)
+        {
+            FileStream readStream = new FileStream(src,FileMode.Open);
+            DeflateStream zipStream = new DeflateStream(readStream, CompressionMode.Decompress);
+            int bytes_read = 0;
+            int offset = 0;
+            int count=0;
+            count = zipStream.Read(buffer, offset, buffer.Length);
+            bytes_read += count;
+            offset += count;
+            readStream.Close();            
+            return offset;
+        }
+
+        void client2_DownloadFileCompleted(object sender, AsyncCompletedEventArgs e)
+        {
+            if (e.Error != null)
+                {
+                    listBox1.Items.Add(e.Error);
+                    wasSuccesful = false;
+                }
+                else
+                {
+                    string filenameZip = filesToDownload[0];
+                    string fileNoZip=filenameZip.Substring(0,filenameZip.Length-6);
+                    int lastindexof = fileNoZip.LastIndexOf('.');
+                    int vers = int.Parse(fileNoZip.Substring(lastindexof + 1));
+                    string filename = fileNoZip.Substring(0, lastindexof);
+                    try
+                    {
+
+                        File.Copy(Application.StartupPath + "\\" + filename, Application.StartupPath + "\\" + fileNoZip + ".bk", true);
+                    }
+                    catch (Exception)
+                    {
+                    }
+                    byte[] decompr = new byte[50 * 1024 * 1024];
+                    int realSize=unzipFile(Application.StartupPath + "\\" + filesToDownload[0], decompr);
+                    FileStream streamWriter = new FileStream(Application.StartupPath + "\\" + filename, FileMode.Create);
+                    streamWriter.Write(decompr, 0, realSize);
+                    streamWriter.Close();
+                }
+                filesToDownload.RemoveAt(0);
+                if (filesToDownload.Count>0)
+                {
+                    startDownload(filesToDownload[0]);
+
+                }
+                else
+                {
+                    onUpdateCompleted();
+                }
+
+        }
+        private void onUpdateCompleted()
+        {
+            if (wasSuccesful)
+            {
+                StreamWriter writer = new StreamWriter(Application.StartupPath + "\\packages.txt");
+                foreach (string line in packagesFile)
+                {
+                    writer.WriteLine(line);
+                }
+                writer.Close();
+                MessageBox.Show("Update succesfull");
+                butStart.Visible = true;
+            }
+            else
+            {
+                MessageBox.Show("Update failed");                
+            }
+        }
+
+ 
+
+        void getFileAndVersionFromLine(string line,out string file,out int version)
+        {
+            int lastindexof = line.IndexOf("@");
+            file = line.Substring(0, lastindexof);
+            version = int.Parse(line.Substring(lastindexof + 1));
+        }
+
+        private void button1_Click(object sender, EventArgs e)
+        {
+            button1.Enabled = false;
+            AutoUpdateDB db = new AutoUpdateDB();
+            WebClient webClient = new WebClient();
+            Stream strm=webClient.OpenRead("http://203.0.113.10/nkupdate12/packages.txt");
+            StreamReader reader = new StreamReader(strm);
+            string line;
+            do
+            {
+                line = reader.ReadLine();
+                if (line != null)
+                {
+                    packagesFile.Add(line);
+                    string file;
+                    int version;
+                    getFileAndVersionFromLine(line,out file,out version);
+
+                    if (db.getFileVersion(file) < version)
+                    {
+                        try
+                        {
+                            string fileHTTP = file + "." + version + ".nkpak";
+                            fileHTTP = fileHTTP.Replace("\\", "/");
+                            if (isInsideStartupPath(file) && isInsideStartupPath(fileHTTP))
+                            {
+                                filesToDownload.Add(fileHTTP);
+                            }
+                            else
+                            {
+                                listBox1.Items.Add("failed");
+                                wasSuccesful = false;
+                            }
+                        }
+                        catch (Exception)
+                        {
+                            listBox1.Items.Add("failed");
+                        }
+                        listBox1.Refresh();
+                    }
+                }
+            } while (line != null);
+            strm.Close();
+
+            if (filesToDownload.Count > 0)
+            {
+                startDownload(filesToDownload[0]);
+            }
+            
+        }
+
+        private static bool isInsideStartupPath(string relative)
+        {
+            string basePath = Path.GetFullPath(Application.StartupPath);
+            if (!basePath.EndsWith(Path.DirectorySeparatorChar.ToString()))
+                basePath += Path.DirectorySeparatorChar;
+            string full = Path.GetFullPath(Application.StartupPath + "\\" + relative);
+            return full.StartsWith(basePath, StringComparison.OrdinalIgnoreCase);
+        }
+
+        void startDownload(string file)
+        {
+            listBox1.Items.Add("Downloading: FILE="+ file);
+            client2.DownloadFileAsync(new Uri("http://203.0.113.10/nkupdate12/packages/" + file), Application.StartupPath + "\\" + file);
+
+        }
+
+   
+
+        void client2_DownloadProgressChanged(object sender, DownloadProgressChangedEventArgs e)
+        {
+            long fullProg = e.TotalBytesToReceive;
+            int currentProg = e.ProgressPercentage;
+            progressBar1.Value = currentProg;
+
+        }
+
+        private void butStart_Click(object sender, EventArgs e)
+        {
+            System.Diagnostics.Process.Start(Application.StartupPath + "\\netKar PRO_NT.exe");
+            Application.Exit();
+        }
+
+
+
+
+    }
+
+    public class AutoUpdateFile
+    {
+        public string filename;
+        public int version;
+        public AutoUpdateFile(string line)
+        {
+            int lastindexof=line.IndexOf("@");
+            filename=line.Substring(0,lastindexof);
+            version = int.Parse(line.Substring(lastindexof + 1));
+        }
+    }
+    public class AutoUpdateDB
+    {
+        List<AutoUpdateFile> files = new List<AutoUpdateFile>();
+        public AutoUpdateDB()
+        {
+            loadFromTxt();
+        }
+        void loadFromTxt()
+        {
+            if (File.Exists(Application.StartupPath + "\\packages.txt"))
+            {
+                StreamReader reader = new StreamReader(Application.StartupPath + "\\packages.txt");
+                string line=null;
+                do
+                {
+                    line = reader.ReadLine();
+                    if (line != null)
+                    {
+                        files.Add(new AutoUpdateFile(line));
+                    }
+                } while (line != null);
+                reader.Close();
+            }
+        }
+        public int getFileVersion(string s)
+        {
+            int maxVer=0;
+            foreach(AutoUpdateFile f in files)
+            {
+                if (f.filename == s&&f.version>maxVer)
+                    maxVer = f.version;
+            }
+            return maxVer;
+        }
+
+    }
+}

@@ -1,0 +1,30 @@
+using System.Runtime.CompilerServices;
+
+namespace telraTix
+{
+	public class CryptoFile
+	{
+			protected unsafe CSCCrypto* crypto;
+
+		public unsafe void fclose()
+		{
+			Module1.vd(this.crypto);
+		}
+
+		public unsafe string readString(int size)
+		{
+			sbyte* ptr;
+			string result = null;
+			ptr = (sbyte*)Module1.vg((uint)(size + 1));
+			Module1.vf(this.crypto, (void*)ptr, (uint)size);
+			// The buffer has one byte more than requested so a terminating zero can always be
+			// written at index size.
+			ptr[size] = (sbyte)0;
+			result = new string(ptr);
+			// The text is copied into a managed string first, so the buffer can be freed before
+			// returning.
+			Module1.un((void*)ptr);
+			return result;
+		}
+	}
+}
