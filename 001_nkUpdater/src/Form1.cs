@@ -108,7 +108,7 @@ namespace nkUpdater
             button1.Enabled = false;
             AutoUpdateDB db = new AutoUpdateDB();
             WebClient webClient = new WebClient();
-            Stream strm=webClient.OpenRead("http://203.0.113.10/nkupdate12/packages.txt");
+            Stream strm=webClient.OpenRead(Properties.Settings.Default.UpdateServer + "packages.txt");
             StreamReader reader = new StreamReader(strm);
             string line;
             do
@@ -166,7 +166,7 @@ namespace nkUpdater
         void startDownload(string file)
         {
             listBox1.Items.Add("Downloading: FILE="+ file);
-            client2.DownloadFileAsync(new Uri("http://203.0.113.10/nkupdate12/packages/" + file), Application.StartupPath + "\\" + file);
+            client2.DownloadFileAsync(new Uri(Properties.Settings.Default.UpdateServer + "packages/" + file), Application.StartupPath + "\\" + file);
 
         }
 

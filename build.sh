@@ -1,0 +1,13 @@
+#!/bin/bash
+# Builds the four programs and runs the tests under Mono and Xvfb.
+# Installs what a fresh machine lacks (Mono with Windows Forms, Xvfb).
+set -eo pipefail
+cd "$(dirname "$0")"
+if ! command -v mono >/dev/null || ! command -v xvfb-run >/dev/null; then
+    apt-get update
+    DEBIAN_FRONTEND=noninteractive apt-get install -y mono-devel libmono-system-windows-forms4.0-cil libmono-system-web4.0-cil xvfb
+fi
+dotnet build netKar.slnx
+export MONO_IOMAP=all
+cd tests/bin/Debug/net48
+xvfb-run -a -s "-screen 0 1024x768x24" mono xunit.console.exe Tests.dll -noshadow | tee ../../../test.log
