@@ -1,3 +1,4 @@
+using System.IO;
 using System.Runtime.CompilerServices;
 
 namespace telraTix
@@ -5,6 +6,34 @@ namespace telraTix
 	public class CryptoFile
 	{
 			protected unsafe CSCCrypto* crypto;
+
+		public unsafe void fopenRead(string path)
+		{
+			this.crypto = Module1.vc(path);
+			if (this.crypto == null)
+				throw new FileNotFoundException("File not found", path);
+		}
+
+		public unsafe int readInt()
+		{
+			int value;
+			Module1.vf(this.crypto, (void*)&value, 4);
+			return value;
+		}
+
+		public unsafe ushort readShort()
+		{
+			ushort value;
+			Module1.vf(this.crypto, (void*)&value, 2);
+			return value;
+		}
+
+		public unsafe float readFloat()
+		{
+			float value;
+			Module1.vf(this.crypto, (void*)&value, 4);
+			return value;
+		}
 
 		public unsafe void fclose()
 		{

@@ -12,6 +12,28 @@ namespace telraTix
         public Form mainForm;
 
         /// <summary>
+        /// Opens the device API and lists every attached device, acquired for reading.
+        /// </summary>
+        public unsafe DirectInput(Form mainForm)
+        {
+            this.mainForm = mainForm;
+            nativeInterface = DInput8.DirectInput8Create();
+            devices = new List<InputDevice>();
+            for (int i = 0; i < nativeInterface->deviceCount; i++)
+                devices.Add(new InputDevice(this, i));
+        }
+
+        public unsafe void release()
+        {
+            if (nativeInterface == null)
+                return;
+            foreach (InputDevice device in devices)
+                device.Unacquire();
+            DInput8.Release(nativeInterface);
+            nativeInterface = null;
+        }
+
+        /// <summary>
         /// Releases resources owned by this object
         /// </summary>
         #region IDisposable Members
@@ -70,21 +92,21 @@ namespace telraTix
             switch (axis)
             {
                 case 0:
-                    return (devices[joy].state.PositionX);
+                    return (devices[joy].state.px);
                 case 1:
-                    return (devices[joy].state.PositionY);
+                    return (devices[joy].state.py);
                 case 2:
-                    return (devices[joy].state.PositionZ);
+                    return (devices[joy].state.pz);
                 case 3:
-                    return (devices[joy].state.RotationX);
+                    return (devices[joy].state.rx);
                 case 4:
-                    return (devices[joy].state.RotationY);
+                    return (devices[joy].state.ry);
                 case 5:
-                    return (devices[joy].state.RotationZ);
+                    return (devices[joy].state.rz);
                 case 6:
-                    return (devices[joy].state.Slider0);
+                    return (devices[joy].state.sl0);
                 case 7:
-                    return (devices[joy].state.Slider1);
+                    return (devices[joy].state.sl1);
                 default:
                     throw new System.Exception("AXIS NOT VALID: " + axis);
             }

@@ -12,35 +12,35 @@ namespace telraTix
 			buttons = new bool[128];
 		}
 
-		public float PositionX;
+		public float px;
 
 
 
-		public float PositionY;
+		public float py;
 
 
 
-		public float PositionZ;
+		public float pz;
 
 
 
-		public float RotationX;
+		public float rx;
 
 
 
-		public float RotationY;
+		public float ry;
 
 
 
-		public float RotationZ;
+		public float rz;
 
 
 
-		public float Slider0;
+		public float sl0;
 
 
 
-		public float Slider1;
+		public float sl1;
 
 
 

@@ -28,6 +28,22 @@ namespace telraTix
 
 		public string fileName;
 
+		/// <summary>
+		/// The header is the first five lines: car, track, configuration, driver first and last name.
+		/// </summary>
+		public ReplayInfoReader(string file)
+		{
+			this.fileName = file;
+			using (StreamReader reader = new StreamReader(file))
+			{
+				this.car = reader.ReadLine();
+				this.track = reader.ReadLine();
+				this.configuration = reader.ReadLine();
+				this.driverFirstName = reader.ReadLine();
+				this.driverLastName = reader.ReadLine();
+			}
+		}
+
 
 
 		public override string ToString()
