@@ -5,6 +5,8 @@ using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
+
 namespace Tests
 {
     // Drives forms the way a user does: calls their handlers, pumps the message loop, and
@@ -15,6 +17,11 @@ namespace Tests
         {
             MethodInfo m = target.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic);
             return m.Invoke(target, args);
+        }
+
+        public static object CallStatic(Type type, string method, params object[] args)
+        {
+            return type.GetMethod(method, BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic).Invoke(null, args);
         }
 
         public static T Field<T>(object target, string name)

@@ -66,7 +66,7 @@ namespace netKar_PRO_NT
             foreach (string driver in drivers)
             {
                 // Keeps only the folder name, e.g. "...\drivers\Driver1" gives "Driver1".
-                int pos = driver.LastIndexOf("\\");
+                int pos = driver.LastIndexOf(Path.DirectorySeparatorChar);
 
                 if (!driver.Substring(pos+1).StartsWith("."))
                     listBox1.Items.Add(new DriverPair(driver.Substring(pos +1)));
@@ -102,7 +102,7 @@ namespace netKar_PRO_NT
 
         private void DriverSelection_Load(object sender, EventArgs e)
         {
-            this.BackgroundImage = Image.FromFile(Application.StartupPath + "\\ntres\\intro.png");
+            this.BackgroundImage = Image.FromFile(Application.StartupPath + "/ntres/intro.png");
             this.BackgroundImageLayout = ImageLayout.Stretch;
             fillDriverList();
             // Selecting the stored language raises cmbLanguage_SelectedIndexChanged, which

@@ -49,7 +49,7 @@ namespace netKar_PRO_NT
             butUnlock.Refresh();
 
             // invia al server
-            String url = "http://www.sim-vendor.example/ns/test/nss.aspx?PAYCODE=" + HttpUtility.UrlEncode(txtPaycode.Text) + "&RC=" + HttpUtility.UrlEncode(txtGUID.Text) + "&FIRST=S&LAST=C";
+            String url = Properties.Settings.Default.LicenceServer + "?PAYCODE=" + HttpUtility.UrlEncode(txtPaycode.Text) + "&RC=" + HttpUtility.UrlEncode(txtGUID.Text) + "&FIRST=S&LAST=C";
             HttpWebRequest httpWebRequest = (HttpWebRequest)WebRequest.Create(url);
             StreamReader sr = new StreamReader(httpWebRequest.GetResponse().GetResponseStream());
             String risultato = sr.ReadToEnd();

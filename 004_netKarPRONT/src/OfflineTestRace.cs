@@ -1,6 +1,4 @@
 using telraTix;
-using netKar_PRO_NT.NKPServer;
-using netKar_PRO_NT.NKPService;
 
 using System;
 using System.Collections.Generic;
@@ -147,9 +145,9 @@ namespace netKar_PRO_NT
             labDescription.Text = Globals.Driver.Name;
             labDesc2.Text = car + " @ " + track;
 
-            // Licensed drivers get the rain slider disabled; the lock icon stays visible only for
-            // them.
-            if (Globals.Driver.IsLicensed)
+            // Unlicensed (demo) drivers get the rain slider disabled; the lock icon stays visible
+            // only for them.
+            if (!Globals.Driver.IsLicensed)
             {
                 trkRain.Enabled = false;
             }

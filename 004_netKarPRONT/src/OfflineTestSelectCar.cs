@@ -23,7 +23,7 @@ namespace netKar_PRO_NT
         public OfflineTestSelectCar(Form1 f){
             InitializeComponent();
             if (f != null) {
-                locker = Image.FromFile(Application.StartupPath + "\\ntres\\lock.png") as Bitmap;
+                locker = Image.FromFile(Application.StartupPath + "/ntres/lock.png") as Bitmap;
                 form1 = f;
                 
             }
@@ -91,8 +91,8 @@ namespace netKar_PRO_NT
                 // The padlock is a quarter of the picture width, centred at the bottom: a
                 // 400-pixel picture gets a 100-pixel lock at x 150.
                 int lockSize = b.Width / 4;
-                // For a licensed driver every car except Formula1600 is marked locked.
-                if(Globals.Driver.IsLicensed && carInfo.unixName != "Formula1600"){
+                // For an unlicensed (demo) driver every car except Formula1600 is marked locked.
+                if(!Globals.Driver.IsLicensed && carInfo.unixName != "Formula1600"){
                     graph.DrawImage(locker,(b.Width-lockSize)/2,b.Height-lockSize,lockSize,lockSize);
                     isContentLockedCar = true;
                 }else{
@@ -113,8 +113,8 @@ namespace netKar_PRO_NT
 
         private void butOk_Click(object sender, EventArgs e) {
 
-            // Unlicensed drivers pass whatever the lock flag says.
-            if(Globals.Driver.IsLicensed && isContentLockedCar){
+            // Licensed drivers pass whatever the lock flag says.
+            if(!Globals.Driver.IsLicensed && isContentLockedCar){
                 MessageBox.Show("Content locked");
                 return;
             }
@@ -178,7 +178,7 @@ namespace netKar_PRO_NT
             // leaves the first car selected.
             cmbCars.SelectedIndex = 0;
             try{
-                if(Globals.Driver.IsLicensed){
+                if(!Globals.Driver.IsLicensed){
                     // When no item starts with this text, FindString returns -1, which clears the
                     // selection.
                     int index = cmbCars.FindString("Formula 1600");

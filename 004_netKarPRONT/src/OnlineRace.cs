@@ -1,4 +1,3 @@
-using netKar_PRO_NT.plugin;
 using telraTix;
 using System;
 using System.Collections.Generic;
@@ -148,7 +147,7 @@ namespace netKar_PRO_NT
             {
                 servers.Clear();
                 liveServers.Clear();
-                IPEndPoint natServerEP = new IPEndPoint(IPAddress.Parse("203.0.113.10"), 32000);
+                IPEndPoint natServerEP = new IPEndPoint(IPAddress.Parse(Properties.Settings.Default.CentralServer), 32000);
                 MemoryStream ms = new MemoryStream();
                 ASCIIEncoding enc = new ASCIIEncoding();
                 BinaryWriter bw = new BinaryWriter(ms, enc);
@@ -367,7 +366,7 @@ namespace netKar_PRO_NT
             servers.Clear();
             liveServers.Clear();
             {
-                IPEndPoint natServerEP = new IPEndPoint(IPAddress.Parse("203.0.113.10"), 32000);
+                IPEndPoint natServerEP = new IPEndPoint(IPAddress.Parse(Properties.Settings.Default.CentralServer), 32000);
                 MemoryStream ms = new MemoryStream();
                 ASCIIEncoding enc = new ASCIIEncoding();
                 BinaryWriter bw = new BinaryWriter(ms, enc);

@@ -2,6 +2,7 @@ using Microsoft.Win32;
 using System;
 using System.IO;
 using System.Windows.Forms;
+using AutoUpdate = nkUpdater.Form1;
 
 namespace netKar_PRO_NT
 {
@@ -94,6 +95,7 @@ namespace netKar_PRO_NT
             if (!checkStuff()) return;
 
             prepareFolders();
+            fixSkins();
             
             // The update dialog always runs before driver selection, and its result is not
             // checked.
@@ -116,7 +118,7 @@ namespace netKar_PRO_NT
                 // straight afterwards.
                 Globals.initGlobals();
 
-                if (Globals.Driver.IsLicensed)
+                if (!Globals.Driver.IsLicensed)
                 {
                     FormLicence fl = new FormLicence();
                     fl.ShowDialog();

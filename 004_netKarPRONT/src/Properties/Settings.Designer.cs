@@ -72,5 +72,23 @@ namespace netKar_PRO_NT.Properties {
                 this["LanguageFile"] = value;
             }
         }
+
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("127.0.0.1")]
+        public string CentralServer {
+            get {
+                return ((string)(this["CentralServer"]));
+            }
+        }
+
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("http://127.0.0.1:8089/ns/test/nss.aspx")]
+        public string LicenceServer {
+            get {
+                return ((string)(this["LicenceServer"]));
+            }
+        }
     }
 }

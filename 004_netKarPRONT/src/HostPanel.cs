@@ -1,0 +1,130 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Windows.Forms;
+
+namespace netKar_PRO_NT
+{
+    /// <summary>
+    /// Hosts a local game: "start" writes Documents\cfg\server.ini and starts the game server of
+    /// the install folder, which answers on port 9500, the local address the server list always
+    /// asks.
+    /// </summary>
+    public class HostPanel : UserControl, NKPPanel
+    {
+        public HostPanel()
+        {
+            InitializeComponent();
+        }
+
+        public void init()
+        {
+            foreach (TrackInfo t in OfflineTestSelectTrack.listTracks())
+                cmbTrack.Items.Add(t);
+            foreach (string dir in Directory.GetDirectories(Application.StartupPath + "/cars/"))
+                cmbCar.Items.Add(Path.GetFileName(dir));
+            if (cmbTrack.Items.Count > 0) cmbTrack.SelectedIndex = 0;
+            if (cmbCar.Items.Count > 0) cmbCar.SelectedIndex = 0;
+        }
+
+        public void deselect()
+        {
+        }
+
+        /// <summary>
+        /// Writes the game server's settings file.
+        /// </summary>
+        internal void saveServerFile()
+        {
+            TrackInfo t = (TrackInfo)cmbTrack.SelectedItem;
+            StreamWriter sw = new StreamWriter(Globals.myDocuments + "/cfg/server.ini");
+            sw.WriteLine("[SERVER]");
+            sw.WriteLine("NAME=" + txtName.Text);
+            sw.WriteLine("TRACK=" + t.unixName);
+            sw.WriteLine("CONFIG=" + t.configuration);
+            sw.WriteLine("CAR=" + cmbCar.SelectedItem);
+            sw.WriteLine("MAX_USERS=" + numMaxUsers.Value);
+            sw.WriteLine("PASSWORD=" + txtPassword.Text);
+            sw.WriteLine("RAIN=" + (chkRain.Checked ? 1 : 0));
+            sw.WriteLine("DAMAGE=" + (chkDamage.Checked ? 1 : 0));
+            sw.WriteLine("PORT=9500");
+            sw.Close();
+        }
+
+        private void butStart_Click(object sender, EventArgs e)
+        {
+            saveServerFile();
+            Process.Start(Application.StartupPath + "\\nkserver.exe");
+            Globals.Form1.setActivePanel(new OnlineRace());
+        }
+
+        private void butBack_Click(object sender, EventArgs e)
+        {
+            Globals.Form1.setActivePanel(new OnlineRace());
+        }
+
+        private Label labName, labTrack, labCar, labMaxUsers, labPassword;
+        private TextBox txtName, txtPassword;
+        private ComboBox cmbTrack, cmbCar;
+        private NumericUpDown numMaxUsers;
+        private CheckBox chkRain, chkDamage;
+        private Button butStart, butBack;
+
+        private CheckBox checkBox(string name, string text, int y)
+        {
+            CheckBox c = new CheckBox();
+            c.ForeColor = System.Drawing.Color.White;
+            c.Location = new System.Drawing.Point(410, y);
+            c.Name = name;
+            c.Size = new System.Drawing.Size(200, 20);
+            c.Text = text;
+            this.Controls.Add(c);
+            return c;
+        }
+
+        private ComboBox comboBox(string name, int y)
+        {
+            ComboBox c = new ComboBox();
+            c.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            c.Location = new System.Drawing.Point(410, y);
+            c.Name = name;
+            c.Size = new System.Drawing.Size(200, 21);
+            this.Controls.Add(c);
+            return c;
+        }
+
+        private void InitializeComponent()
+        {
+            this.SuspendLayout();
+            this.labName = Ui.label(this, "labName", "server name", 200, 100, 200);
+            this.txtName = Ui.textBox(this, "txtName", 410, 100, 200);
+            this.txtName.Text = "netKar PRO server";
+            this.labTrack = Ui.label(this, "labTrack", "track", 200, 130, 200);
+            this.cmbTrack = comboBox("cmbTrack", 130);
+            this.labCar = Ui.label(this, "labCar", "car", 200, 160, 200);
+            this.cmbCar = comboBox("cmbCar", 160);
+            this.labMaxUsers = Ui.label(this, "labMaxUsers", "max users", 200, 190, 200);
+            this.numMaxUsers = new System.Windows.Forms.NumericUpDown();
+            this.numMaxUsers.Location = new System.Drawing.Point(410, 190);
+            this.numMaxUsers.Minimum = 1;
+            this.numMaxUsers.Maximum = 32;
+            this.numMaxUsers.Value = 8;
+            this.numMaxUsers.Name = "numMaxUsers";
+            this.numMaxUsers.Size = new System.Drawing.Size(200, 20);
+            this.Controls.Add(this.numMaxUsers);
+            this.labPassword = Ui.label(this, "labPassword", "password", 200, 220, 200);
+            this.txtPassword = Ui.textBox(this, "txtPassword", 410, 220, 200);
+            this.chkRain = checkBox("chkRain", "rain", 250);
+            this.chkDamage = checkBox("chkDamage", "damage", 280);
+            this.butStart = Ui.button(this, "butStart", "start", 410, 320, this.butStart_Click);
+            this.butBack = Ui.button(this, "butBack", "back", 3, 565, this.butBack_Click);
+            // 
+            // HostPanel
+            // 
+            this.BackColor = System.Drawing.Color.Black;
+            this.Name = "HostPanel";
+            this.Size = new System.Drawing.Size(800, 600);
+            this.ResumeLayout(false);
+        }
+    }
+}
