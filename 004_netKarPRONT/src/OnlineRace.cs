@@ -94,6 +94,13 @@ namespace netKar_PRO_NT
 
 		private void butAdd_Click(object sender, EventArgs e)
         {
+            // The typed server joins the list and is pinged like the listed ones.
+            Server s = new Server(new IPEndPoint(IPAddress.Parse(txtCustomServer.Text), int.Parse(txtCustomPort.Text)));
+            s.id = servers.Count;
+            servers.Add(s);
+            pingServer(s, 1500);
+            this.defaultOrdering();
+            this.timer1_Tick(this, null);
         }
 
 		private void butBack_Click(object sender, EventArgs e)
