@@ -108,6 +108,8 @@ namespace netKar_PRO_NT
             this.SuspendLayout();
             this.labDevices = Ui.label(this, "labDevices", "devices", 100, 60, 250);
             this.lstDevices = new System.Windows.Forms.ListBox();
+            this.lstDevices.BackColor = System.Drawing.Color.DimGray;
+            this.lstDevices.ForeColor = System.Drawing.Color.White;
             this.lstDevices.Location = new System.Drawing.Point(100, 85);
             this.lstDevices.Name = "lstDevices";
             this.lstDevices.Size = new System.Drawing.Size(250, 100);

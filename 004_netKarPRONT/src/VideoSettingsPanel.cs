@@ -73,6 +73,8 @@ namespace netKar_PRO_NT
             this.SuspendLayout();
             this.label1 = Ui.label(this, "label1", "video mode", 296, 100, 208);
             this.lstModes = new System.Windows.Forms.ListBox();
+            this.lstModes.BackColor = System.Drawing.Color.DimGray;
+            this.lstModes.ForeColor = System.Drawing.Color.White;
             this.lstModes.Location = new System.Drawing.Point(296, 125);
             this.lstModes.Name = "lstModes";
             this.lstModes.Size = new System.Drawing.Size(208, 200);

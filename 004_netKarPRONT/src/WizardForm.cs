@@ -19,7 +19,8 @@ namespace netKar_PRO_NT
         }
 
         /// <summary>
-        /// Replaces the page shown, localized when Globals.localize is set.
+        /// Replaces the page shown, localized when Globals.localize is set. The window takes the
+        /// page's size, which scales with the fonts at hand.
         /// </summary>
         public void setControl(UserControl c)
         {
@@ -29,6 +30,7 @@ namespace netKar_PRO_NT
             }
             page = c;
             Controls.Add(c);
+            ClientSize = c.Size;
             if (Globals.localize)
             {
                 Localizer l = new Localizer();
