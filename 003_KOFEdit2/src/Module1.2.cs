@@ -18,7 +18,6 @@ internal sealed partial class Module1
     {
         int result = 0;
 
-        Thread.CurrentThread.ApartmentState = ApartmentState.STA;
         // argv[0] is the program itself, so a file argument exists only when argc exceeds one;
         // extra arguments are ignored.
         if (argc > 1)

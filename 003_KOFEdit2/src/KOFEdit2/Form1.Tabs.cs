@@ -1,0 +1,458 @@
+using System;
+using System.Globalization;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using K2D;
+
+namespace KOFEdit2
+{
+	/// <summary>
+	/// The editing tabs: frames and hierarchy, cameras, physic track refs, lights and shadows,
+	/// batch and wizards.
+	/// </summary>
+	public partial class Form1
+	{
+		private static float parse(string s)
+		{
+			float v;
+			float.TryParse(s, NumberStyles.Float, ci, out v);
+			return v;
+		}
+
+		/// <summary>
+		/// Refreshes the tree and keeps the selection on the given object.
+		/// </summary>
+		private unsafe void sceneEdited()
+		{
+			int selected = editInterface->selected;
+			fillTree();
+			selectionChanged(selected);
+		}
+
+		// ---- frames and hierarchy
+
+		private void butChangeName_Click(object sender, System.EventArgs e)
+		{
+			if (selectedObject == null)
+				return;
+			selectedObject.name = txtObjectName.Text;
+			sceneEdited();
+		}
+
+		/// <summary>
+		/// Moves the frame, or with "move pivot" only the frame's origin while the mesh stays.
+		/// </summary>
+		private void txtFrameX_TextChanged(object sender, System.EventArgs e)
+		{
+			if (updating || selectedObject == null)
+				return;
+			float[] p = { parse(txtFrameX.Text), parse(txtFrameY.Text), parse(txtFrameZ.Text) };
+			if (radRepivot.Checked)
+				Engine.MovePivot(selectedObject, p);
+			else
+				selectedObject.position = p;
+		}
+
+		private void radRepivot_Click(object sender, System.EventArgs e)
+		{
+			showFramePosition();
+		}
+
+		private void rotate(int axis)
+		{
+			if (selectedObject != null)
+				Engine.Rotate(selectedObject, axis, parse(txtRotX.Text));
+		}
+
+		private void butRotX_Click(object sender, System.EventArgs e)
+		{
+			rotate(0);
+		}
+
+		private void button7_Click(object sender, System.EventArgs e)
+		{
+			rotate(1);
+		}
+
+		private void button8_Click(object sender, System.EventArgs e)
+		{
+			rotate(2);
+		}
+
+		/// <summary>
+		/// Roll is about the frame's forward axis, which is z while the frame is not turned.
+		/// </summary>
+		private void butRotateRoll_Click(object sender, System.EventArgs e)
+		{
+			rotate(2);
+		}
+
+		/// <summary>
+		/// Moves the object among the objects with the same parent: up, down or to the end.
+		/// </summary>
+		private void moveAmongSiblings(int step)
+		{
+			Object3D o = selectedObject;
+			if (o == null)
+				return;
+			var list = Engine.scene.objects;
+			var siblings = list.Where(s => s.parent == o.parent).ToList();
+			int at = siblings.IndexOf(o);
+			int to = step == int.MaxValue ? siblings.Count - 1 : Math.Max(0, Math.Min(siblings.Count - 1, at + step));
+			if (to == at)
+				return;
+			list.Remove(o);
+			int anchor = list.IndexOf(siblings[to]);
+			list.Insert(to > at ? anchor + 1 : anchor, o);
+			sceneEdited();
+		}
+
+		private void butMoveUp_Click(object sender, System.EventArgs e)
+		{
+			moveAmongSiblings(-1);
+		}
+
+		private void butMoveDN_Click(object sender, System.EventArgs e)
+		{
+			moveAmongSiblings(1);
+		}
+
+		private void butMoveLast_Click(object sender, System.EventArgs e)
+		{
+			moveAmongSiblings(int.MaxValue);
+		}
+
+		/// <summary>
+		/// Scales the mesh by the import scale boxes.
+		/// </summary>
+		private void butScale_Click(object sender, System.EventArgs e)
+		{
+			if (selectedObject == null)
+				return;
+			float[] s = importScale();
+			foreach (float[] v in selectedObject.vertices)
+				for (int k = 0; k < 3; k++)
+					v[k] *= s[k];
+		}
+
+		/// <summary>
+		/// The mesh's bounding box size.
+		/// </summary>
+		private void button11_Click(object sender, System.EventArgs e)
+		{
+			if (selectedObject == null)
+				return;
+			float[] min = Engine.Min(selectedObject), max = Engine.Max(selectedObject);
+			label11.Text = string.Join(" x ", Enumerable.Range(0, 3).Select(k => (max[k] - min[k]).ToString(ci)).ToArray());
+		}
+
+		private void butSetVar_Click(object sender, System.EventArgs e)
+		{
+			if (selectedObject != null && txtVarName.Text.Length > 0)
+				selectedObject.vars[txtVarName.Text] = txtVarValue.Text;
+		}
+
+		/// <summary>
+		/// The object leaves its parent and becomes a top level frame.
+		/// </summary>
+		private void butPromoteToFrame_Click(object sender, System.EventArgs e)
+		{
+			if (selectedObject == null)
+				return;
+			selectedObject.parent = 0;
+			sceneEdited();
+		}
+
+		private void butLoadSkybox_Click(object sender, System.EventArgs e)
+		{
+		}
+
+		private void butMotoTest_Click(object sender, System.EventArgs e)
+		{
+		}
+
+		// ---- cameras
+
+		private Camera selectedCamera
+		{
+			get { return lstCameras.SelectedIndex < 0 ? null : Engine.scene.cameras[lstCameras.SelectedIndex]; }
+		}
+
+		private void fillCameras()
+		{
+			lstCameras.Items.Clear();
+			foreach (Camera c in Engine.scene.cameras)
+				lstCameras.Items.Add(c.name);
+		}
+
+		/// <summary>
+		/// A new camera at the selected object's frame.
+		/// </summary>
+		private void butNewCamera_Click(object sender, System.EventArgs e)
+		{
+			Camera c = new Camera();
+			c.name = "camera" + (Engine.scene.cameras.Count + 1);
+			if (selectedObject != null)
+				c.position = (float[])selectedObject.position.Clone();
+			Engine.scene.cameras.Add(c);
+			fillCameras();
+			lstCameras.SelectedIndex = lstCameras.Items.Count - 1;
+		}
+
+		private void butDeleteCamera_Click(object sender, System.EventArgs e)
+		{
+			if (selectedCamera == null)
+				return;
+			Engine.scene.cameras.Remove(selectedCamera);
+			fillCameras();
+		}
+
+		private void butSetCamera_Click(object sender, System.EventArgs e)
+		{
+			Camera c = selectedCamera;
+			if (c == null)
+				return;
+			c.isFixed = chkCameraFixed.Checked;
+			c.minFov = parse(txtMinFOV.Text);
+			c.maxFov = parse(txtMaxFOV.Text);
+			int.TryParse(txtTargetSector.Text, out c.targetSector);
+		}
+
+		private void lstCameras_DoubleClick(object sender, System.EventArgs e)
+		{
+			if (selectedCamera != null)
+				Engine.Report("view through " + selectedCamera.name);
+		}
+
+		private void butTestMinFOV_Click(object sender, System.EventArgs e)
+		{
+			Engine.Report("test fov " + txtMinFOV.Text);
+		}
+
+		private void butTestMaxFOV_Click(object sender, System.EventArgs e)
+		{
+			Engine.Report("test fov " + txtMaxFOV.Text);
+		}
+
+		/// <summary>
+		/// Cameras as text, one a line: fixed, min fov, max fov, target sector, x y z, name.
+		/// </summary>
+		private void butCameraExport_Click(object sender, System.EventArgs e)
+		{
+			if (saveFileDialog1.ShowDialog() != DialogResult.OK)
+				return;
+			File.WriteAllLines(saveFileDialog1.FileName, Engine.scene.cameras.Select(c =>
+				(c.isFixed ? 1 : 0) + " " + c.minFov.ToString(ci) + " " + c.maxFov.ToString(ci) + " " + c.targetSector + " " + string.Join(" ", c.position.Select(p => p.ToString(ci)).ToArray()) + " " + c.name).ToArray());
+		}
+
+		private void butCameraImport_Click(object sender, System.EventArgs e)
+		{
+			if (openFileDialog1.ShowDialog() != DialogResult.OK)
+				return;
+			foreach (string line in File.ReadAllLines(openFileDialog1.FileName))
+			{
+				string[] t = line.Split(' ');
+				Engine.scene.cameras.Add(new Camera { isFixed = t[0] == "1", minFov = parse(t[1]), maxFov = parse(t[2]), targetSector = int.Parse(t[3]), position = t.Skip(4).Take(3).Select(parse).ToArray(), name = string.Join(" ", t.Skip(7).ToArray()) });
+			}
+			fillCameras();
+		}
+
+		// ---- physic track
+
+		private unsafe void initTrackRefs()
+		{
+			lbTrackRefs.Items.Clear();
+			foreach (Ref r in Engine.scene.refs)
+				lbTrackRefs.Items.Add(r.name);
+			editInterface->showTrackRef = 1;
+		}
+
+		private Ref selectedRef
+		{
+			get { return lbTrackRefs.SelectedIndex < 0 ? null : Engine.scene.refs[lbTrackRefs.SelectedIndex]; }
+		}
+
+		public void getRef()
+		{
+			Ref r = selectedRef;
+			if (r == null)
+				return;
+			updating = true;
+			txtRefX.Text = r.x.ToString(ci);
+			txtRefY.Text = r.y.ToString(ci);
+			txtRefZ.Text = r.z.ToString(ci);
+			textBox3.Text = r.value.ToString(ci);
+			updating = false;
+		}
+
+		public void setRef()
+		{
+			Ref r = selectedRef;
+			if (r == null)
+				return;
+			r.x = parse(txtRefX.Text);
+			r.y = parse(txtRefY.Text);
+			r.z = parse(txtRefZ.Text);
+			r.value = parse(textBox3.Text);
+		}
+
+		/// <summary>
+		/// Ref points as text, a ref a line: x y z value name.
+		/// </summary>
+		private void exportRefs()
+		{
+			if (saveFileDialog1.ShowDialog() == DialogResult.OK)
+				File.WriteAllLines(saveFileDialog1.FileName, Engine.scene.refs.Select(Engine.FormatRef).ToArray());
+		}
+
+		private void importRefs()
+		{
+			if (openFileDialog1.ShowDialog() != DialogResult.OK)
+				return;
+			Engine.scene.refs.AddRange(File.ReadAllLines(openFileDialog1.FileName).Where(l => l.Trim().Length > 0).Select(Engine.ParseRef));
+			initTrackRefs();
+		}
+
+		/// <summary>
+		/// The tab's refs and flags as text: "ref x y z value name" and "flag name" lines.
+		/// </summary>
+		private void butExportPhysics_Click(object sender, System.EventArgs e)
+		{
+			if (saveFileDialog1.ShowDialog() == DialogResult.OK)
+				File.WriteAllLines(saveFileDialog1.FileName, Engine.scene.refs.Select(r => "ref " + Engine.FormatRef(r)).Concat(Engine.scene.flags.Select(f => "flag " + f)).ToArray());
+		}
+
+		private void butImportPhysics_Click(object sender, System.EventArgs e)
+		{
+			if (openFileDialog1.ShowDialog() != DialogResult.OK)
+				return;
+			foreach (string line in File.ReadAllLines(openFileDialog1.FileName))
+			{
+				if (line.StartsWith("ref "))
+					Engine.scene.refs.Add(Engine.ParseRef(line.Substring(4)));
+				else if (line.StartsWith("flag "))
+					Engine.scene.flags.Add(line.Substring(5));
+			}
+			initTrackRefs();
+		}
+
+		// ---- lights and shadows
+
+		private static float[] toFloats(System.Drawing.Color c)
+		{
+			return new[] { c.R / 255f, c.G / 255f, c.B / 255f };
+		}
+
+		private void updateSun()
+		{
+			Engine.scene.ambient = toFloats(panel1.BackColor);
+			Engine.scene.diffuse = toFloats(panel3.BackColor);
+			Engine.scene.sunX = trkSunX.Value;
+			Engine.scene.sunZ = trkSunZ.Value;
+		}
+
+		private void txtShadowBias_TextChanged(object sender, System.EventArgs e)
+		{
+			Engine.scene.shadowBias = parse(txtShadowBias.Text);
+		}
+
+		private void textBox2_TextChanged_1(object sender, System.EventArgs e)
+		{
+			int.TryParse(textBox2.Text, out Engine.scene.shadowMapResolution);
+		}
+
+		// ---- batch
+
+		/// <summary>
+		/// Applies the operation to every object whose name holds the filter text.
+		/// </summary>
+		private void batch(string filter, int op)
+		{
+			Material source = activeMaterial;
+			foreach (Object3D o in Engine.scene.objects.Where(o => o.name.Contains(filter)))
+			{
+				switch ((SBatchOperation)op)
+				{
+					case SBatchOperation.CASTON: o.material.castShadow = true; break;
+					case SBatchOperation.CASTOFF: o.material.castShadow = false; break;
+					case SBatchOperation.SPECULAROFF: o.material.colors[2] = new float[3]; o.material.specularExponent = 0; break;
+					case SBatchOperation.MIPMAPON: o.material.mipFilter = 1; break;
+					case SBatchOperation.COPYMATERIAL: if (source != null) o.material = source.Copy(); break;
+				}
+			}
+			getActiveMaterial();
+		}
+
+		// ---- wizards
+
+		private void rePivot()
+		{
+			if (selectedObject == null)
+				return;
+			Engine.RePivot(selectedObject);
+			showFramePosition();
+		}
+
+		private void collapse()
+		{
+			if (selectedObject == null)
+				return;
+			Engine.Collapse(selectedObject);
+			sceneEdited();
+		}
+
+		private void removeCast()
+		{
+			foreach (Object3D o in Engine.scene.objects)
+				o.material.castShadow = false;
+			getActiveMaterial();
+		}
+
+		/// <summary>
+		/// Every object that is not transparent casts a shadow.
+		/// </summary>
+		private void autoShadow()
+		{
+			foreach (Object3D o in Engine.scene.objects)
+				o.material.castShadow = !o.material.transparent;
+			getActiveMaterial();
+		}
+
+		private void button3_Click(object sender, System.EventArgs e)
+		{
+			if (selectedObject != null)
+				Engine.SmoothNormals(selectedObject);
+		}
+
+		private void button9_Click(object sender, System.EventArgs e)
+		{
+			if (selectedObject != null)
+				Engine.FlatNormals(selectedObject);
+		}
+
+		/// <summary>
+		/// Removes the lightmap, layer 2's texture.
+		/// </summary>
+		private void button4_Click(object sender, System.EventArgs e)
+		{
+			if (activeMaterial == null)
+				return;
+			activeMaterial.layers[1].texture = "";
+			activeMaterial.layers[1].active = false;
+			getActiveMaterial();
+		}
+
+		private void butInvertU_Click(object sender, System.EventArgs e)
+		{
+			if (selectedObject != null)
+				foreach (float[] uv in selectedObject.uvs)
+					uv[0] = 1 - uv[0];
+		}
+
+		private void menuItem15_Click(object sender, System.EventArgs e)
+		{
+			Engine.MergeMaterials();
+		}
+	}
+}
