@@ -1,0 +1,141 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using K2D;
+using KOFEdit2;
+using Xunit;
+
+namespace Tests.KOFEdit2
+{
+    // The editor's window over the engine stand-in, driven through its own members.
+    public class EditorTests : IDisposable
+    {
+        public static string Data(string name)
+        {
+            return Path.Combine(Gui.Repo, "tests", "KOFEdit2", name);
+        }
+
+        public Form1 form;
+
+        public unsafe EditorTests()
+        {
+            form = new Form1((sbyte*)null);
+            form.Show();
+        }
+
+        public void Dispose()
+        {
+            form.Close();
+        }
+
+        public TreeView Tree { get { return Gui.Field<TreeView>(form, "treeView1"); } }
+
+        public T Control<T>(string name) { return Gui.Field<T>(form, name); }
+
+        public void Select(string name)
+        {
+            Tree.SelectedNode = Tree.Nodes.Cast<TreeNode>().First(n => n.Text == name);
+        }
+
+        [Fact]
+        public void StartsWithTheLiteControlsOffAndTheListsFilled()
+        {
+            Assert.False(Control<MenuItem>("menuItem6").Enabled);
+            Assert.False(Control<Button>("butLoadSkybox").Enabled);
+            Assert.DoesNotContain(Control<TabPage>("tabPage10"), Control<TabControl>("tabControl1").TabPages.Cast<TabPage>());
+            Assert.Equal(4, Control<ComboBox>("cmbWizards").Items.Count);
+            Assert.Equal(Engine.Shaders, Control<ComboBox>("cmbShaders").Items.Cast<string>());
+        }
+
+        [Fact]
+        public void AseImportReadsObjectsMaterialsAndAppliesScaleAndInvertX()
+        {
+            Control<TextBox>("txtImportScaleX").Text = "2";
+            Control<CheckBox>("chkImportInvertX").Checked = true;
+            form.openASE(Data("scene.ase"), false);
+
+            Assert.Equal(new[] { "Box01", "FLAG_start" }, Tree.Nodes.Cast<TreeNode>().Select(n => n.Text));
+            Assert.Equal(Data("scene.ase"), form.Text);
+            Select("Box01");
+            Assert.Equal("Box01", Control<TextBox>("txtObjectName").Text);
+            Assert.Equal("-20", Control<TextBox>("txtFrameX").Text);
+            Assert.Equal("body.png", Control<TextBox>("txtTexture").Text);
+            Assert.Equal(System.Drawing.Color.FromArgb(204, 51, 51), Control<Panel>("panDiffuse").BackColor);
+            Object3D box = Engine.scene.objects[0];
+            Assert.Equal(new[] { 2f, 0f, -1f }, box.vertices[0]);      // (9 - 10) * 2, inverted
+            Assert.Equal(new[] { 1f, 1f }, box.uvs[2]);
+            Assert.Equal(2, box.faces.Count);
+        }
+
+        [Fact]
+        public void ObjImportSplitsObjectsAndFaces()
+        {
+            Gui.Call(form, "openOBJ", Data("cube.obj"));
+            Assert.Equal(new[] { "Square", "Tri" }, Tree.Nodes.Cast<TreeNode>().Select(n => n.Text));
+            Object3D square = Engine.scene.objects[0];
+            Assert.Equal(2, square.faces.Count);
+            Assert.Equal(4, square.vertices.Count);
+            Assert.Equal(new[] { 1f, 1f }, square.uvs[2]);
+            Assert.Single(Engine.scene.objects[1].faces);
+        }
+
+        [Fact]
+        public void MaterialEditsAreSavedInTheKtoAndShownAgainAfterReopening()
+        {
+            form.openASE(Data("scene.ase"), false);
+            Select("Box01");
+            form.setColor(1, 0, 1, 0);
+            Control<CheckBox>("chkDoubleFace").Checked = true;
+            Control<CheckBox>("chkCastShadow").Checked = false;
+            Control<TextBox>("txtAlphaRef").Text = "77";
+            Control<TrackBar>("trkOpacity").Value = 40;
+            Gui.Call(form, "trkOpacity_Scroll", null, EventArgs.Empty);
+            Control<ComboBox>("cmbShaders").SelectedItem = "lightmap";
+            Control<RadioButton>("radioButton1").Checked = true;
+            Gui.Call(form, "radioButton3_Click", null, EventArgs.Empty);
+            form.changeTexture("lightmap.png");
+            Control<ComboBox>("cmbWizards").SelectedIndex = 2;
+            form.applyWizard();
+            var vars = (System.Data.DataTable)Control<DataGrid>("dataGrid1").DataSource;
+            vars.Rows.Add("SPEED", "3");
+            form.validateVars();
+
+            string kto = Path.Combine(Path.GetTempPath(), "edited.kto");
+            form.saveKOF(kto, (int)SSaveKOFFlags.NONE);
+            Gui.Call(form, "openKTO", kto);
+            Select("Box01");
+
+            Assert.Equal(System.Drawing.Color.FromArgb(0, 255, 0), Control<Panel>("panAmbient").BackColor);
+            Assert.True(Control<CheckBox>("chkDoubleFace").Checked);
+            Assert.False(Control<CheckBox>("chkCastShadow").Checked);
+            Assert.Equal("77", Control<TextBox>("txtAlphaRef").Text);
+            Assert.Equal(40, Control<TrackBar>("trkOpacity").Value);
+            Assert.Equal("lightmap", Control<ComboBox>("cmbShaders").Text);
+            Assert.Equal("lightmap.png", Control<TextBox>("txtTexture").Text);
+            Assert.True(Control<CheckBox>("chkActive").Checked);
+            Layer layer2 = Engine.scene.objects[0].material.layers[1];
+            Assert.Equal(new uint[] { 0, 2, 4 }, new[] { layer2.alphaArg1, layer2.alphaArg2, layer2.alphaOp });
+            Assert.Equal("3", Engine.scene.objects[0].material.vars["SPEED"]);
+            Assert.Equal(new[] { 1f, 0f, -1f }, Engine.scene.objects[0].vertices[1]);
+        }
+
+        [Fact]
+        public void KeysAndViewButtonsReachTheEngine()
+        {
+            form.openASE(Data("scene.ase"), false);
+            Select("FLAG_start");
+            Gui.Call(form, "textBox1_KeyPress", null, new KeyPressEventArgs('g'));
+            Assert.Equal(3, Engine.scene.objects[1].normals.Count);
+            Assert.Equal(new[] { 0f, 0f, 1f }, Engine.scene.objects[1].normals[0]);
+
+            Control<RadioButton>("radTop").Checked = true;
+            Gui.Call(form, "onIdle", null, EventArgs.Empty);     // PeekMessageA answers idle every second call
+            Gui.Call(form, "onIdle", null, EventArgs.Empty);
+            Assert.Equal("draw frame: top view, display all", Control<StatusBarPanel>("statusPanel1").Text);
+
+            Gui.Call(form, "menuItem4_Click", null, EventArgs.Empty);
+            Assert.False(Tree.Visible);
+        }
+    }
+}
