@@ -36,15 +36,20 @@ namespace Tests
         public static System.Windows.Forms.Timer AutoClose(Form keep)
         {
             Closed.Clear();
+            var handled = new System.Collections.Generic.HashSet<Form>();
             var timer = new System.Windows.Forms.Timer { Interval = 100 };
             timer.Tick += delegate
             {
                 foreach (Form f in new System.Collections.ArrayList(Application.OpenForms))
                 {
-                    if (f == keep || !f.Visible) continue;
+                    if (f == keep || !f.Visible || !handled.Add(f)) continue;
                     FieldInfo text = f.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
                     Closed.Add(text != null ? (string)text.GetValue(f) : f.Text);
-                    f.Close();
+                    // a box shown by another thread (the wizard's polling thread) is closed there
+                    if (f.InvokeRequired)
+                        f.BeginInvoke(new MethodInvoker(f.Close));
+                    else
+                        f.Close();
                 }
             };
             timer.Start();

@@ -140,6 +140,7 @@ namespace K2D
         internal static void Report(string line)
         {
             status(line);
+            lastDraw = null;
         }
 
         internal static void DrawFrame(int viewType)

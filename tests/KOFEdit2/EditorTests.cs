@@ -9,7 +9,7 @@ using Xunit;
 namespace Tests.KOFEdit2
 {
     // The editor's window over the engine stand-in, driven through its own members.
-    public class EditorTests : IDisposable
+    public abstract class EditorWindow : IDisposable
     {
         public static string Data(string name)
         {
@@ -18,7 +18,7 @@ namespace Tests.KOFEdit2
 
         public Form1 form;
 
-        public unsafe EditorTests()
+        public unsafe EditorWindow()
         {
             form = new Form1((sbyte*)null);
             form.Show();
@@ -37,7 +37,10 @@ namespace Tests.KOFEdit2
         {
             Tree.SelectedNode = Tree.Nodes.Cast<TreeNode>().First(n => n.Text == name);
         }
+    }
 
+    public class EditorTests : EditorWindow
+    {
         [Fact]
         public void StartsWithTheLiteControlsOffAndTheListsFilled()
         {

@@ -238,24 +238,32 @@ namespace KOFEdit2
 		/// <summary>
 		/// Cameras as text, one a line: fixed, min fov, max fov, target sector, x y z, name.
 		/// </summary>
-		private void butCameraExport_Click(object sender, System.EventArgs e)
+		private void saveCameras(string file)
 		{
-			if (saveFileDialog1.ShowDialog() != DialogResult.OK)
-				return;
-			File.WriteAllLines(saveFileDialog1.FileName, Engine.scene.cameras.Select(c =>
+			File.WriteAllLines(file, Engine.scene.cameras.Select(c =>
 				(c.isFixed ? 1 : 0) + " " + c.minFov.ToString(ci) + " " + c.maxFov.ToString(ci) + " " + c.targetSector + " " + string.Join(" ", c.position.Select(p => p.ToString(ci)).ToArray()) + " " + c.name).ToArray());
 		}
 
-		private void butCameraImport_Click(object sender, System.EventArgs e)
+		private void loadCameras(string file)
 		{
-			if (openFileDialog1.ShowDialog() != DialogResult.OK)
-				return;
-			foreach (string line in File.ReadAllLines(openFileDialog1.FileName))
+			foreach (string line in File.ReadAllLines(file))
 			{
 				string[] t = line.Split(' ');
 				Engine.scene.cameras.Add(new Camera { isFixed = t[0] == "1", minFov = parse(t[1]), maxFov = parse(t[2]), targetSector = int.Parse(t[3]), position = t.Skip(4).Take(3).Select(parse).ToArray(), name = string.Join(" ", t.Skip(7).ToArray()) });
 			}
 			fillCameras();
+		}
+
+		private void butCameraExport_Click(object sender, System.EventArgs e)
+		{
+			if (saveFileDialog1.ShowDialog() == DialogResult.OK)
+				saveCameras(saveFileDialog1.FileName);
+		}
+
+		private void butCameraImport_Click(object sender, System.EventArgs e)
+		{
+			if (openFileDialog1.ShowDialog() == DialogResult.OK)
+				loadCameras(openFileDialog1.FileName);
 		}
 
 		// ---- physic track
@@ -300,34 +308,40 @@ namespace KOFEdit2
 		/// <summary>
 		/// Ref points as text, a ref a line: x y z value name.
 		/// </summary>
+		private void saveRefs(string file)
+		{
+			File.WriteAllLines(file, Engine.scene.refs.Select(Engine.FormatRef).ToArray());
+		}
+
+		private void loadRefs(string file)
+		{
+			Engine.scene.refs.AddRange(File.ReadAllLines(file).Where(l => l.Trim().Length > 0).Select(Engine.ParseRef));
+			initTrackRefs();
+		}
+
 		private void exportRefs()
 		{
 			if (saveFileDialog1.ShowDialog() == DialogResult.OK)
-				File.WriteAllLines(saveFileDialog1.FileName, Engine.scene.refs.Select(Engine.FormatRef).ToArray());
+				saveRefs(saveFileDialog1.FileName);
 		}
 
 		private void importRefs()
 		{
-			if (openFileDialog1.ShowDialog() != DialogResult.OK)
-				return;
-			Engine.scene.refs.AddRange(File.ReadAllLines(openFileDialog1.FileName).Where(l => l.Trim().Length > 0).Select(Engine.ParseRef));
-			initTrackRefs();
+			if (openFileDialog1.ShowDialog() == DialogResult.OK)
+				loadRefs(openFileDialog1.FileName);
 		}
 
 		/// <summary>
 		/// The tab's refs and flags as text: "ref x y z value name" and "flag name" lines.
 		/// </summary>
-		private void butExportPhysics_Click(object sender, System.EventArgs e)
+		private void savePhysics(string file)
 		{
-			if (saveFileDialog1.ShowDialog() == DialogResult.OK)
-				File.WriteAllLines(saveFileDialog1.FileName, Engine.scene.refs.Select(r => "ref " + Engine.FormatRef(r)).Concat(Engine.scene.flags.Select(f => "flag " + f)).ToArray());
+			File.WriteAllLines(file, Engine.scene.refs.Select(r => "ref " + Engine.FormatRef(r)).Concat(Engine.scene.flags.Select(f => "flag " + f)).ToArray());
 		}
 
-		private void butImportPhysics_Click(object sender, System.EventArgs e)
+		private void loadPhysics(string file)
 		{
-			if (openFileDialog1.ShowDialog() != DialogResult.OK)
-				return;
-			foreach (string line in File.ReadAllLines(openFileDialog1.FileName))
+			foreach (string line in File.ReadAllLines(file))
 			{
 				if (line.StartsWith("ref "))
 					Engine.scene.refs.Add(Engine.ParseRef(line.Substring(4)));
@@ -335,6 +349,18 @@ namespace KOFEdit2
 					Engine.scene.flags.Add(line.Substring(5));
 			}
 			initTrackRefs();
+		}
+
+		private void butExportPhysics_Click(object sender, System.EventArgs e)
+		{
+			if (saveFileDialog1.ShowDialog() == DialogResult.OK)
+				savePhysics(saveFileDialog1.FileName);
+		}
+
+		private void butImportPhysics_Click(object sender, System.EventArgs e)
+		{
+			if (openFileDialog1.ShowDialog() == DialogResult.OK)
+				loadPhysics(openFileDialog1.FileName);
 		}
 
 		// ---- lights and shadows
