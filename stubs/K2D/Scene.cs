@@ -116,6 +116,7 @@ namespace K2D
             *e = new CEditInterface();
             e->capturedFocus = 1;
             scene = new Scene();
+            displayMode = 2;
             return e;
         }
 
