@@ -32,6 +32,14 @@ namespace Tests.netKarPRONT
             return Globals.Driver;
         }
 
+        // The main window, shown, as Program.Main leaves it.
+        public static Form1 MainWindow()
+        {
+            Globals.Form1 = new Form1();
+            Globals.Form1.Show();
+            return Globals.Form1;
+        }
+
         // Starts a stand-in from stubs/ and waits a moment for it to listen.
         public static Process StartStandIn(string folder, string program, string args = "")
         {

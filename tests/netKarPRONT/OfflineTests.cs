@@ -14,9 +14,7 @@ namespace Tests.netKarPRONT
         public OfflineTests()
         {
             Launcher.LogIn("Off", "Line");
-            form = new Form1();
-            Globals.Form1 = form;
-            form.Show();
+            form = Launcher.MainWindow();
         }
 
         [Fact]

@@ -19,9 +19,7 @@ namespace Tests.netKarPRONT
         public OnlineTests()
         {
             Launcher.LogIn("On", "Line");
-            form = new Form1();
-            Globals.Form1 = form;
-            form.Show();
+            form = Launcher.MainWindow();
         }
 
         public void Dispose()

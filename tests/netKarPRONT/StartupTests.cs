@@ -197,9 +197,7 @@ namespace Tests.netKarPRONT
         public void SetActivePanelDeselectsTheOldOneAndSkinsAndInitsTheNew()
         {
             Launcher.LogIn("Main", "Window");
-            var form = new Form1();
-            Globals.Form1 = form;
-            form.Show();
+            var form = Launcher.MainWindow();
             Assert.IsType<MainPanel>(form.Controls[0]);
 
             var first = new RecordingPanel();
