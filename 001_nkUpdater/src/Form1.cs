@@ -182,7 +182,7 @@ namespace nkUpdater
 
         private void butStart_Click(object sender, EventArgs e)
         {
-            System.Diagnostics.Process.Start(Application.StartupPath + "\\netKar PRO_NT.exe");
+            System.Diagnostics.Process.Start(Application.StartupPath + "/netKar PRO_NT.exe");
             Application.Exit();
         }
 
