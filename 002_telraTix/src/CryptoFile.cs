@@ -9,7 +9,7 @@ namespace telraTix
 
 		public unsafe void fopenRead(string path)
 		{
-			this.crypto = Module1.vc(path);
+			this.crypto = Module1.openFile(path);
 			if (this.crypto == null)
 				throw new FileNotFoundException("File not found", path);
 		}

@@ -26,7 +26,7 @@ namespace telraTix
 		static extern void free(void* p);
 
 		/// <summary>Opens a file for reading; null when it cannot be opened.</summary>
-		public static CSCCrypto* vc(string path)
+		public static CSCCrypto* openFile(string path)
 		{
 			IntPtr file = fopen(path, "rb");
 			if (file == IntPtr.Zero)
