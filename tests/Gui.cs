@@ -1,6 +1,7 @@
 using System;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
@@ -36,7 +37,8 @@ namespace Tests
         public static System.Windows.Forms.Timer AutoClose(Form keep)
         {
             Closed.Clear();
-            var handled = new System.Collections.Generic.HashSet<Form>();
+            // forms already open (another test's) are not this test's boxes
+            var handled = new System.Collections.Generic.HashSet<Form>(Application.OpenForms.Cast<Form>());
             var timer = new System.Windows.Forms.Timer { Interval = 100 };
             timer.Tick += delegate
             {

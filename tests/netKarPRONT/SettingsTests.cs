@@ -26,9 +26,11 @@ namespace Tests.netKarPRONT
             Environment.SetEnvironmentVariable("TELRATIX_DEVICES", null);
         }
 
+        // The whole file is replaced at once, so a poll never reads it half written.
         void Move(string axesAndButtons)
         {
-            File.WriteAllText(devices, "Wheel;" + axesAndButtons + "\n");
+            File.WriteAllText(devices + ".new", "Wheel;" + axesAndButtons + "\n");
+            File.Replace(devices + ".new", devices, null);
             Thread.Sleep(150);
         }
 
@@ -88,7 +90,7 @@ namespace Tests.netKarPRONT
             var wheel = (WizardWheel)wizard.Controls[0];
             var closer = Gui.AutoClose(wizard);
             Func<int> stage = () => Gui.Field<int>(wheel, "detectionStage");
-            Action<string, int> moveTo = (axes, next) => { Move(axes); Gui.PumpUntil(() => stage() == next, 5000); };
+            Action<string, int> moveTo = (axes, next) => { Move(axes); Gui.PumpUntil(() => stage() == next); };
             Action next = () => Gui.Call(wheel, "butNext_Click", null, EventArgs.Empty);
 
             moveTo("0.8;0;0;0;0;0;0;0", 1);
