@@ -253,6 +253,18 @@ namespace K2D
             return Floats(new[] { r.x, r.y, r.z, r.value }) + " " + r.name;
         }
 
+        /// <summary>A camera as one line: fixed, min fov, max fov, target sector, x y z, name.</summary>
+        public static string FormatCamera(Camera c)
+        {
+            return (c.isFixed ? 1 : 0) + " " + Floats(new[] { c.minFov, c.maxFov }) + " " + c.targetSector + " " + Floats(c.position) + " " + c.name;
+        }
+
+        public static Camera ParseCamera(string line)
+        {
+            string[] t = line.Split(' ');
+            return new Camera { isFixed = t[0] == "1", minFov = F(t[1]), maxFov = F(t[2]), targetSector = int.Parse(t[3]), position = t.Skip(4).Take(3).Select(F).ToArray(), name = string.Join(" ", t.Skip(7)) };
+        }
+
         static string Floats(IEnumerable<float> values) { return string.Join(" ", values.Select(S)); }
 
         /// <summary>A material as the lines the scene file holds.</summary>
@@ -284,8 +296,7 @@ namespace K2D
                 w.WriteLine("shadow " + S(scene.shadowBias) + " " + scene.shadowMapResolution);
                 foreach (Ref r in scene.refs) w.WriteLine("ref " + FormatRef(r));
                 foreach (string f in scene.flags) w.WriteLine("flag " + f);
-                foreach (Camera c in scene.cameras)
-                    w.WriteLine("camera " + (c.isFixed ? 1 : 0) + " " + Floats(new[] { c.minFov, c.maxFov }) + " " + c.targetSector + " " + Floats(c.position) + " " + c.name);
+                foreach (Camera c in scene.cameras) w.WriteLine("camera " + FormatCamera(c));
                 foreach (Object3D o in scene.objects)
                 {
                     w.WriteLine("object " + o.handle + " " + o.parent);
@@ -350,9 +361,7 @@ namespace K2D
                     case "shadow": scene.shadowBias = F(t[0]); scene.shadowMapResolution = int.Parse(t[1]); break;
                     case "ref": scene.refs.Add(ParseRef(rest)); break;
                     case "flag": scene.flags.Add(rest); break;
-                    case "camera":
-                        scene.cameras.Add(new Camera { isFixed = t[0] == "1", minFov = F(t[1]), maxFov = F(t[2]), targetSector = int.Parse(t[3]), position = t.Skip(4).Take(3).Select(F).ToArray(), name = string.Join(" ", t.Skip(7)) });
-                        break;
+                    case "camera": scene.cameras.Add(ParseCamera(rest)); break;
                 }
                 progress(n * 100 / lines.Length);
             }

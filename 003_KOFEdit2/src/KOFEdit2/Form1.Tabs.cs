@@ -240,17 +240,12 @@ namespace KOFEdit2
 		/// </summary>
 		private void saveCameras(string file)
 		{
-			File.WriteAllLines(file, Engine.scene.cameras.Select(c =>
-				(c.isFixed ? 1 : 0) + " " + c.minFov.ToString(ci) + " " + c.maxFov.ToString(ci) + " " + c.targetSector + " " + string.Join(" ", c.position.Select(p => p.ToString(ci)).ToArray()) + " " + c.name).ToArray());
+			File.WriteAllLines(file, Engine.scene.cameras.Select(Engine.FormatCamera).ToArray());
 		}
 
 		private void loadCameras(string file)
 		{
-			foreach (string line in File.ReadAllLines(file))
-			{
-				string[] t = line.Split(' ');
-				Engine.scene.cameras.Add(new Camera { isFixed = t[0] == "1", minFov = parse(t[1]), maxFov = parse(t[2]), targetSector = int.Parse(t[3]), position = t.Skip(4).Take(3).Select(parse).ToArray(), name = string.Join(" ", t.Skip(7).ToArray()) });
-			}
+			Engine.scene.cameras.AddRange(File.ReadAllLines(file).Where(l => l.Trim().Length > 0).Select(Engine.ParseCamera));
 			fillCameras();
 		}
 
