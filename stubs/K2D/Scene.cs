@@ -125,11 +125,6 @@ namespace K2D
             Marshal.FreeHGlobal((IntPtr)e);
         }
 
-        public static Object3D Selected(int handle)
-        {
-            return scene.Get(handle);
-        }
-
         static float F(string s) { return float.Parse(s, ci); }
         static string S(float f) { return f.ToString("R", ci); }
 

@@ -148,7 +148,7 @@ namespace KOFEdit2
 
 		private Object3D selectedObject
 		{
-			get { unsafe { return Engine.Selected(editInterface->selected); } }
+			get { unsafe { return Engine.scene.Get(editInterface->selected); } }
 		}
 
 		private Material activeMaterial
