@@ -62,8 +62,13 @@ namespace netKar_PRO_NT
 
         private void butSave_Click(object sender, EventArgs e)
         {
-            setting.steerLock = int.Parse(txtSteerLock.Text);
-            setting.linearity = float.Parse(txtLinearity.Text, CultureInfo.InvariantCulture);
+            // A value that does not parse is not taken: the one loaded stays.
+            int steerLock;
+            float linearity;
+            if (int.TryParse(txtSteerLock.Text, out steerLock))
+                setting.steerLock = steerLock;
+            if (float.TryParse(txtLinearity.Text, NumberStyles.Float, CultureInfo.InvariantCulture, out linearity))
+                setting.linearity = linearity;
             setting.useLinearBrake = chkLinearBrake.Checked;
             setting.save();
         }

@@ -15,8 +15,11 @@ namespace netKar_PRO_NT
 
         private void butOk_Click(object sender, EventArgs e)
         {
-            // The constructor writes the profile to Documents\drivers.
-            new Driver(txtFirstName.Text, txtLastName.Text);
+            // The constructor writes the profile to Documents\drivers; an empty name writes nothing.
+            if (txtFirstName.Text.Trim().Length > 0 && txtLastName.Text.Trim().Length > 0)
+            {
+                new Driver(txtFirstName.Text, txtLastName.Text);
+            }
             Close();
         }
 

@@ -174,6 +174,7 @@ namespace netKar_PRO_NT
 
             // Refilled after the dialog so that a newly created profile shows up.
             frmNewDriver.ShowDialog(this);
+            frmNewDriver.Dispose();
             fillDriverList();
         }
 

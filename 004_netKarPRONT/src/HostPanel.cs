@@ -45,8 +45,8 @@ namespace netKar_PRO_NT
             sw.WriteLine("CAR=" + cmbCar.SelectedItem);
             sw.WriteLine("MAX_USERS=" + numMaxUsers.Value);
             sw.WriteLine("PASSWORD=" + txtPassword.Text);
-            sw.WriteLine("RAIN=" + (chkRain.Checked ? 1 : 0));
-            sw.WriteLine("DAMAGE=" + (chkDamage.Checked ? 1 : 0));
+            sw.WriteLine("RAIN=" + numRain.Value);
+            sw.WriteLine("DAMAGE=" + numDamage.Value);
             sw.WriteLine("PORT=9500");
             sw.Close();
         }
@@ -63,23 +63,22 @@ namespace netKar_PRO_NT
             Globals.Form1.setActivePanel(new OnlineRace());
         }
 
-        private Label labName, labTrack, labCar, labMaxUsers, labPassword;
+        private Label labName, labTrack, labCar, labMaxUsers, labPassword, labRain, labDamage;
         private TextBox txtName, txtPassword;
         private ComboBox cmbTrack, cmbCar;
-        private NumericUpDown numMaxUsers;
-        private CheckBox chkRain, chkDamage;
+        private NumericUpDown numMaxUsers, numRain, numDamage;
         private Button butStart, butBack;
 
-        private CheckBox checkBox(string name, string text, int y)
+        // a level in percent, 0 to 100
+        private NumericUpDown percent(string name, int y)
         {
-            CheckBox c = new CheckBox();
-            c.ForeColor = System.Drawing.Color.White;
-            c.Location = new System.Drawing.Point(410, y);
-            c.Name = name;
-            c.Size = new System.Drawing.Size(200, 20);
-            c.Text = text;
-            this.Controls.Add(c);
-            return c;
+            NumericUpDown n = new NumericUpDown();
+            n.Location = new System.Drawing.Point(410, y);
+            n.Maximum = 100;
+            n.Name = name;
+            n.Size = new System.Drawing.Size(200, 20);
+            this.Controls.Add(n);
+            return n;
         }
 
         private ComboBox comboBox(string name, int y)
@@ -114,8 +113,10 @@ namespace netKar_PRO_NT
             this.Controls.Add(this.numMaxUsers);
             this.labPassword = Ui.label(this, "labPassword", "password", 200, 220, 200);
             this.txtPassword = Ui.textBox(this, "txtPassword", 410, 220, 200);
-            this.chkRain = checkBox("chkRain", "rain", 250);
-            this.chkDamage = checkBox("chkDamage", "damage", 280);
+            this.labRain = Ui.label(this, "labRain", "rain (%)", 200, 250, 200);
+            this.numRain = percent("numRain", 250);
+            this.labDamage = Ui.label(this, "labDamage", "damage (%)", 200, 280, 200);
+            this.numDamage = percent("numDamage", 280);
             this.butStart = Ui.button(this, "butStart", "start", 410, 320, this.butStart_Click);
             this.butBack = Ui.button(this, "butBack", "back", 3, 565, this.butBack_Click);
             // 

@@ -130,10 +130,12 @@ namespace netKar_PRO_NT
                 if (s.Access == 2)
                 {
                     // check password
-                    PasswordMessageBoxcs dlg = new PasswordMessageBoxcs();
-                    if (dlg.ShowDialog(this) == DialogResult.Cancel)
-                        return;
-                    this.password = dlg.Password;
+                    using (PasswordMessageBoxcs dlg = new PasswordMessageBoxcs())
+                    {
+                        if (dlg.ShowDialog(this) == DialogResult.Cancel)
+                            return;
+                        this.password = dlg.Password;
+                    }
                 }
                 this.recDone = true;
                 this.saveLaunchFile(s);
@@ -432,6 +434,7 @@ namespace netKar_PRO_NT
             {
                 needUpdate = false;
                 dataGridView1.DataSource = null;
+                ((CurrencyManager)BindingContext[liveServers]).Refresh(); // the cleared list keeps no current row
 				dataGridView1.DataSource = liveServers;
 				int index = 0;
                 foreach (Server s in liveServers)

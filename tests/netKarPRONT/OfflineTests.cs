@@ -65,7 +65,7 @@ namespace Tests.netKarPRONT
             OfflineTestRace.config = null;
             OfflineTestRace.car = "Formula1600";
             OfflineTestRace.driver = "Off_Line";
-            File.WriteAllText(Launcher.Docs + "/out/lp", "95320\n93110\n\n94005\n");
+            Environment.SetEnvironmentVariable("NKS_LAPS", "95320 93110 94005");
             var race = new OfflineTestRace(form);
             form.setActivePanel(race);
             Assert.False(Gui.Field<TrackBar>(race, "trkRain").Enabled);
@@ -80,6 +80,7 @@ namespace Tests.netKarPRONT
             Assert.Equal(3, grid.Rows.Count);
             Assert.Equal(System.Drawing.Color.Yellow, grid.Rows[1].DefaultCellStyle.ForeColor);
             Assert.Equal(System.Drawing.Color.White.ToArgb(), grid.Rows[0].DefaultCellStyle.ForeColor.ToArgb());
+            Environment.SetEnvironmentVariable("NKS_LAPS", null);
             form.Close();
         }
     }

@@ -38,7 +38,7 @@ namespace Tests.netKarPRONT
             var tracks = Gui.Field<ComboBox>(host, "cmbTrack");
             tracks.SelectedItem = tracks.Items.Cast<TrackInfo>().First(t => t.unixName == track);
             Gui.Field<TextBox>(host, "txtPassword").Text = password;
-            Gui.Field<CheckBox>(host, "chkRain").Checked = true;
+            Gui.Field<NumericUpDown>(host, "numRain").Value = 30;
             Gui.Call(host, "butStart_Click", null, EventArgs.Empty);
             System.Threading.Thread.Sleep(1500);
         }
@@ -53,16 +53,26 @@ namespace Tests.netKarPRONT
         public void HostedGameIsWrittenStartedAndListedByRefresh()
         {
             Host("monza", "pw");
-            Assert.Equal(new[] { "[SERVER]", "NAME=Test Server", "TRACK=monza", "CONFIG=junior", "CAR=Formula1600", "MAX_USERS=8", "PASSWORD=pw", "RAIN=1", "DAMAGE=0", "PORT=9500" },
+            Assert.Equal(new[] { "[SERVER]", "NAME=Test Server", "TRACK=monza", "CONFIG=junior", "CAR=Formula1600", "MAX_USERS=8", "PASSWORD=pw", "RAIN=30", "DAMAGE=0", "PORT=9500" },
                 File.ReadAllLines(Launcher.Docs + "/cfg/server.ini"));
 
             var online = (OnlineRace)form.Controls[0];
             var live = Refreshed(online);
             Server s = live.Single();
-            Assert.Equal("Test Server [PP] [R1 D0]", s.Name);
+            Assert.Equal("Test Server [PP] [R30 D0]", s.Name);
             Assert.Equal(new object[] { "Formula1600;", "monza", "junior", "0/8", "P: waiting", 2 }, new object[] { s.Car, s.Track, s.Configuration, s.UsersString, s.StatusDesc, s.Access });
             Assert.InRange(s.Ping, 0, 1500);
             Assert.Equal("SERVERS 1/2", Gui.Field<Label>(online, "labServerInfos").Text);
+
+            // refresh with a lower row selected, as after joining a game lower in the list
+            live.Add(new Server(s.ep) { Name = "another" });
+            Gui.Call(online, "dataGridView1_ColumnHeaderMouseClick", null, new DataGridViewCellMouseEventArgs(0, -1, 0, 0, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0)));
+            var grid = Gui.Field<DataGridView>(online, "dataGridView1");
+            grid.CurrentCell = grid.Rows[1].Cells[0];
+            Gui.Call(online, "butRefresh_Click", null, EventArgs.Empty);
+            Gui.Field<Timer>(online, "timer3").Stop();
+            Gui.Call(online, "timer3_Tick", null, EventArgs.Empty);
+            Assert.Equal(1, grid.Rows.Count);
         }
 
         [Fact]
@@ -110,7 +120,7 @@ namespace Tests.netKarPRONT
             Gui.Field<TextBox>(online, "txtCustomServer").Text = "127.0.0.1";
             Gui.Field<TextBox>(online, "txtCustomPort").Text = "9500";
             Gui.Call(online, "butAdd_Click", null, EventArgs.Empty);
-            Assert.Equal("Test Server [R1 D0]", Gui.Field<List<Server>>(online, "liveServers").Single().Name);
+            Assert.Equal("Test Server [R30 D0]", Gui.Field<List<Server>>(online, "liveServers").Single().Name);
         }
 
         [Fact]

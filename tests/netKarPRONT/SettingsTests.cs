@@ -44,6 +44,16 @@ namespace Tests.netKarPRONT
             Assert.Equal(new object[] { 0, 2, -1f, 0.5f, 1.5f, 540, true, -1, 9 },
                 new object[] { loaded.steerAxis, loaded.gasAxis, loaded.gasMin, loaded.gasMax, loaded.linearity, loaded.steerLock, loaded.useLinearBrake, loaded.clutchAxis, loaded.gearUpButton });
             Assert.Contains("CON0=Wheel", File.ReadAllLines(Launcher.Docs + "/cfg/controls.ini"));
+
+            // the controller screen saves its boxes; one that is not a number keeps the saved value
+            var panel = new ControllerPanel();
+            panel.init();
+            Gui.Field<TextBox>(panel, "txtSteerLock").Text = "abc";
+            Gui.Field<TextBox>(panel, "txtLinearity").Text = "2.5";
+            Gui.Call(panel, "butSave_Click", null, EventArgs.Empty);
+            panel.deselect();
+            loaded.loadFromFile(Launcher.Docs + "/cfg/controls.ini");
+            Assert.Equal(new object[] { 540, 2.5f }, new object[] { loaded.steerLock, loaded.linearity });
         }
 
         [Fact]

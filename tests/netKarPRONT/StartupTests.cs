@@ -44,6 +44,10 @@ namespace Tests.netKarPRONT
             Gui.Field<TextBox>(dlg, "txtFirstName").Text = "Luca";
             Gui.Field<TextBox>(dlg, "txtLastName").Text = "Verdi";
             Gui.Call(dlg, "butOk_Click", null, EventArgs.Empty);
+            var unnamed = new DriverCreateNew();
+            Gui.Field<TextBox>(unnamed, "txtFirstName").Text = "Luca";
+            Gui.Call(unnamed, "butOk_Click", null, EventArgs.Empty);
+            Assert.False(Directory.Exists(Launcher.Docs + "/drivers/Luca_"));
 
             var names = DriverList(new DriverSelection()).Items.Cast<object>().Select(i => i.ToString()).ToList();
             Assert.Contains("Luca Verdi", names);
