@@ -137,15 +137,21 @@ namespace K2D
             return lod;
         }
 
+        /// <summary>A status line, which stays until the next one.</summary>
         internal static void Report(string line)
         {
             status(line);
-            lastDraw = null;
         }
 
+        static string DrawLine(int viewType)
+        {
+            return "draw frame: " + (viewType >= 0 && viewType < 4 ? views[viewType] : viewType.ToString()) + " view, display " + (displayMode == 0 ? "physics only" : "all");
+        }
+
+        /// <summary>A frame is reported when what is drawn changes.</summary>
         internal static void DrawFrame(int viewType)
         {
-            string line = "draw frame: " + (viewType >= 0 && viewType < 4 ? views[viewType] : viewType.ToString()) + " view, display " + (displayMode == 0 ? "physics only" : "all");
+            string line = DrawLine(viewType);
             if (line != lastDraw)
                 status(line);
             lastDraw = line;

@@ -83,7 +83,7 @@ namespace K2D
         public List<string> flags = new List<string>();
         public List<Camera> cameras = new List<Camera>();
         public float[] ambient = { 0.2f, 0.2f, 0.2f }, diffuse = { 1, 1, 1 };
-        public int sunX, sunZ, shadowMapResolution = 120;
+        public int sunX = 90, sunZ = 90, shadowMapResolution = 120;
         public float shadowBias;
 
         public Object3D Add(string name)
@@ -117,6 +117,8 @@ namespace K2D
             e->capturedFocus = 1;
             scene = new Scene();
             displayMode = 2;
+            // the first view is drawn without a message, so one reported at start stays
+            lastDraw = DrawLine(e->viewType);
             return e;
         }
 
@@ -134,23 +136,43 @@ namespace K2D
             return b > a ? line.Substring(a + 1, b - a - 1) : "";
         }
 
+        /// <summary>The file's lines; a file that cannot be read gives null and is reported on the
+        /// status line, as the engine reports, without throwing into the editor.</summary>
+        static string[] ReadLines(string file)
+        {
+            try
+            {
+                return File.ReadAllLines(file);
+            }
+            catch (Exception e) when (e is IOException || e is UnauthorizedAccessException)
+            {
+                Report(e.Message);
+                return null;
+            }
+        }
+
         static void Scale(float[] v, float[] scale, bool invertX)
         {
             for (int i = 0; i < 3; i++) v[i] *= scale[i];
             if (invertX) v[0] = -v[0];
         }
 
-        /// <summary>ASE: objects with their position, vertices, faces and texture coordinates,
-        /// materials with their colours and diffuse bitmap.</summary>
-        public static void ImportASE(string file, float[] scale, bool invertX, Action<int> progress)
+        /// <summary>ASE: objects (helpers as objects without a mesh) with their position, vertices,
+        /// faces and texture coordinates, materials with their colours and diffuse bitmap; lights
+        /// and cameras are skipped. Without merge the scene is replaced once the file is read;
+        /// false when it cannot be read.</summary>
+        public static bool ImportASE(string file, bool merge, float[] scale, bool invertX, Action<int> progress)
         {
+            string[] lines = ReadLines(file);
+            if (lines == null) return false;
+            if (!merge) scene = new Scene();
             List<Material> materials = new List<Material>();
             Material material = null;
             Object3D obj = null;
             int materialRef = -1;
             List<int[]> tfaces = new List<int[]>();
             List<float[]> tverts = new List<float[]>();
-            string[] lines = File.ReadAllLines(file);
+            string map = "";
             Action finish = () =>
             {
                 if (obj == null) return;
@@ -176,10 +198,16 @@ namespace K2D
                     case "*MATERIAL_AMBIENT": material.colors[1] = new[] { F(t[1]), F(t[2]), F(t[3]) }; break;
                     case "*MATERIAL_SPECULAR": material.colors[2] = new[] { F(t[1]), F(t[2]), F(t[3]) }; break;
                     case "*MATERIAL_TRANSPARENCY": material.opacity = 1 - F(t[1]); break;
-                    case "*BITMAP": material.layers[0].texture = Quoted(lines[n]); material.layers[0].active = true; break;
-                    case "*GEOMOBJECT": finish(); obj = scene.Add(""); materialRef = -1; tfaces.Clear(); tverts.Clear(); break;
+                    case "*BITMAP":
+                        if (map != "*MAP_DIFFUSE") break;
+                        material.layers[0].texture = Quoted(lines[n]); material.layers[0].active = true;
+                        break;
+                    case "*GEOMOBJECT":
+                    case "*HELPEROBJECT": finish(); obj = scene.Add(""); materialRef = -1; tfaces.Clear(); tverts.Clear(); break;
+                    case "*LIGHTOBJECT":
+                    case "*CAMERAOBJECT": finish(); break;
                     case "*NODE_NAME": if (obj != null && obj.name == "") obj.name = Quoted(lines[n]); break;
-                    case "*TM_POS": obj.position = new[] { F(t[1]), F(t[2]), F(t[3]) }; Scale(obj.position, scale, invertX); break;
+                    case "*TM_POS": if (obj == null) break; obj.position = new[] { F(t[1]), F(t[2]), F(t[3]) }; Scale(obj.position, scale, invertX); break;
                     case "*MESH_VERTEX":
                         float[] v = { F(t[2]), F(t[3]), F(t[4]) };
                         Scale(v, scale, invertX);
@@ -191,40 +219,55 @@ namespace K2D
                     case "*MESH_TVERT": tverts.Add(new[] { F(t[2]), F(t[3]) }); break;
                     case "*MESH_TFACE": tfaces.Add(new[] { int.Parse(t[2]), int.Parse(t[3]), int.Parse(t[4]) }); break;
                     case "*MATERIAL_REF": materialRef = int.Parse(t[1]); break;
+                    default: if (t[0].StartsWith("*MAP_") && t.Last() == "{") map = t[0]; break;
                 }
                 progress(n * 100 / lines.Length);
             }
             finish();
             progress(100);
+            return true;
         }
 
-        /// <summary>OBJ: each o or g starts an object; faces are split into triangles; the
-        /// indices are global and one-based.</summary>
-        public static void ImportOBJ(string file, float[] scale, bool invertX, Action<int> progress)
+        /// <summary>OBJ index: one-based, or negative counting back from the last one read.</summary>
+        static int Index(string s, int count)
+        {
+            int i = int.Parse(s);
+            return i < 0 ? count + i : i - 1;
+        }
+
+        /// <summary>OBJ: each o or g starts an object, but an object still without faces takes
+        /// the o's name instead; faces are split into triangles; the indices are global. The
+        /// scene is replaced once the file is read; false when it cannot be read.</summary>
+        public static bool ImportOBJ(string file, float[] scale, bool invertX, Action<int> progress)
         {
             List<float[]> positions = new List<float[]>(), texcoords = new List<float[]>();
             Object3D obj = null;
             Dictionary<string, int> map = null;
-            string[] lines = File.ReadAllLines(file);
+            string[] lines = ReadLines(file);
+            if (lines == null) return false;
+            scene = new Scene();
             for (int n = 0; n < lines.Length; n++)
             {
                 string[] t = lines[n].Trim().Split(new[] { ' ', '\t' }, StringSplitOptions.RemoveEmptyEntries);
                 if (t.Length == 0) continue;
                 if (t[0] == "v") { float[] v = { F(t[1]), F(t[2]), F(t[3]) }; Scale(v, scale, invertX); positions.Add(v); }
                 else if (t[0] == "vt") texcoords.Add(new[] { F(t[1]), F(t[2]) });
-                else if (t[0] == "o" || t[0] == "g") { obj = scene.Add(t.Length > 1 ? t[1] : ""); map = new Dictionary<string, int>(); }
+                else if ((t[0] == "o" || t[0] == "g") && (obj == null || obj.faces.Count > 0)) { obj = scene.Add(t.Length > 1 ? t[1] : ""); map = new Dictionary<string, int>(); }
+                else if (t[0] == "o") obj.name = t.Length > 1 ? t[1] : "";
                 else if (t[0] == "f")
                 {
                     if (obj == null) { obj = scene.Add(Path.GetFileNameWithoutExtension(file)); map = new Dictionary<string, int>(); }
                     List<int> corners = new List<int>();
-                    foreach (string c in t.Skip(1))
+                    foreach (string corner in t.Skip(1))
                     {
+                        string[] idx = corner.Split('/');
+                        int p = Index(idx[0], positions.Count), uv = idx.Length > 1 && idx[1] != "" ? Index(idx[1], texcoords.Count) : -1;
+                        string c = p + "/" + uv;
                         if (!map.ContainsKey(c))
                         {
-                            string[] idx = c.Split('/');
                             map[c] = obj.vertices.Count;
-                            obj.vertices.Add((float[])positions[int.Parse(idx[0]) - 1].Clone());
-                            obj.uvs.Add(idx.Length > 1 && idx[1] != "" ? (float[])texcoords[int.Parse(idx[1]) - 1].Clone() : new float[2]);
+                            obj.vertices.Add((float[])positions[p].Clone());
+                            obj.uvs.Add(uv >= 0 ? (float[])texcoords[uv].Clone() : new float[2]);
                         }
                         corners.Add(map[c]);
                     }
@@ -234,6 +277,7 @@ namespace K2D
                 progress(n * 100 / lines.Length);
             }
             progress(100);
+            return true;
         }
 
         /// <summary>A ref as one line: x y z value name.</summary>
@@ -308,10 +352,12 @@ namespace K2D
             }
         }
 
-        public static void Load(string file, Action<int> progress)
+        /// <summary>Replaces the scene by the file's; false when it cannot be read.</summary>
+        public static bool Load(string file, Action<int> progress)
         {
+            string[] lines = ReadLines(file);
+            if (lines == null) return false;
             scene = new Scene();
-            string[] lines = File.ReadAllLines(file);
             Object3D o = null;
             for (int n = 1; n < lines.Length; n++)
             {
@@ -361,6 +407,7 @@ namespace K2D
                 progress(n * 100 / lines.Length);
             }
             progress(100);
+            return true;
         }
     }
 }

@@ -37,6 +37,8 @@ namespace Tests.KOFEdit2
         {
             Tree.SelectedNode = Tree.Nodes.Cast<TreeNode>().First(n => n.Text == name);
         }
+
+        public string Status { get { return Control<StatusBarPanel>("statusPanel1").Text; } }
     }
 
     public class EditorTests : EditorWindow
@@ -58,29 +60,43 @@ namespace Tests.KOFEdit2
             Control<CheckBox>("chkImportInvertX").Checked = true;
             form.openASE(Data("scene.ase"), false);
 
-            Assert.Equal(new[] { "Box01", "FLAG_start" }, Tree.Nodes.Cast<TreeNode>().Select(n => n.Text));
+            Assert.Equal(new[] { "Box01", "FLAG_start", "Dummy01" }, Tree.Nodes.Cast<TreeNode>().Select(n => n.Text));
             Assert.Equal(Data("scene.ase"), form.Text);
             Select("Box01");
             Assert.Equal("Box01", Control<TextBox>("txtObjectName").Text);
             Assert.Equal("-20", Control<TextBox>("txtFrameX").Text);
-            Assert.Equal("body.png", Control<TextBox>("txtTexture").Text);
+            Assert.Equal("body.png", Control<TextBox>("txtTexture").Text);   // the diffuse map, not the later one
+            Assert.Equal(40, Control<TrackBar>("trkOpacity").Value);
             Assert.Equal(System.Drawing.Color.FromArgb(204, 51, 51), Control<Panel>("panDiffuse").BackColor);
             Object3D box = Engine.scene.objects[0];
             Assert.Equal(new[] { 2f, 0f, -1f }, box.vertices[0]);      // (9 - 10) * 2, inverted
             Assert.Equal(new[] { 1f, 1f }, box.uvs[2]);
             Assert.Equal(2, box.faces.Count);
+            // the dummy after the flag is an object of its own; the light moves nothing
+            Assert.Equal(new[] { 0f, 5f, 0f }, Engine.scene.objects[1].position);
+            Assert.Equal(new[] { -100f, 0f, 50f }, Engine.scene.objects[2].position);
+            Assert.Empty(Engine.scene.objects[2].faces);
+
+            // a file that cannot be read is reported and leaves the scene as it was
+            form.openASE(Data("missing.ase"), false);
+            Assert.Contains("missing.ase", Status);
+            Assert.Equal(3, Tree.Nodes.Count);
+            Assert.Equal(Data("scene.ase"), form.Text);
         }
 
         [Fact]
         public void ObjImportSplitsObjectsAndFaces()
         {
+            Control<TextBox>("txtImportScaleX").Text = "abc";               // taken as 1
             Gui.Call(form, "openOBJ", Data("cube.obj"));
             Assert.Equal(new[] { "Square", "Tri" }, Tree.Nodes.Cast<TreeNode>().Select(n => n.Text));
             Object3D square = Engine.scene.objects[0];
+            Assert.Equal(new[] { 1f, 0f, 0f }, square.vertices[1]);
             Assert.Equal(2, square.faces.Count);
             Assert.Equal(4, square.vertices.Count);
             Assert.Equal(new[] { 1f, 1f }, square.uvs[2]);
             Assert.Single(Engine.scene.objects[1].faces);
+            Assert.Equal(new[] { 0f, 1f, 0f }, Engine.scene.objects[1].vertices[2]);   // -1: the last vertex read
         }
 
         [Fact]
@@ -92,6 +108,7 @@ namespace Tests.KOFEdit2
             Control<CheckBox>("chkDoubleFace").Checked = true;
             Control<CheckBox>("chkCastShadow").Checked = false;
             Control<TextBox>("txtAlphaRef").Text = "77";
+            Control<TextBox>("txtAlphaRef").Text = "96x";                  // not a number: 77 stays
             Control<TrackBar>("trkOpacity").Value = 40;
             Gui.Call(form, "trkOpacity_Scroll", null, EventArgs.Empty);
             Control<ComboBox>("cmbShaders").SelectedItem = "lightmap";
@@ -104,9 +121,22 @@ namespace Tests.KOFEdit2
             vars.Rows.Add("SPEED", "3");
             form.validateVars();
 
+            Control<TrackBar>("trkSunX").Value = 30;
+            Gui.Call(form, "trkSunX_Scroll", null, EventArgs.Empty);
+            Control<TextBox>("txtShadowBias").Text = "0.5";
+
             string kto = Path.Combine(Path.GetTempPath(), "edited.kto");
             form.saveKOF(kto, (int)SSaveKOFFlags.NONE);
+            // opened over a scene with a camera and other lights: the panels show the file's
+            Gui.Call(form, "butNewCamera_Click", null, EventArgs.Empty);
+            Control<Panel>("panel1").BackColor = System.Drawing.Color.Blue;
+            Control<TrackBar>("trkSunX").Value = 120;
+            Gui.Call(form, "trkSunX_Scroll", null, EventArgs.Empty);
+            Control<TextBox>("txtShadowBias").Text = "0.9";
             Gui.Call(form, "openKTO", kto);
+            Assert.Empty(Control<ListBox>("lstCameras").Items);
+            Assert.Equal(new object[] { System.Drawing.Color.FromArgb(51, 51, 51), 30, "0.5" },
+                new object[] { Control<Panel>("panel1").BackColor, Control<TrackBar>("trkSunX").Value, Control<TextBox>("txtShadowBias").Text });
             Select("Box01");
 
             Assert.Equal(System.Drawing.Color.FromArgb(0, 255, 0), Control<Panel>("panAmbient").BackColor);
@@ -135,7 +165,11 @@ namespace Tests.KOFEdit2
             Control<RadioButton>("radTop").Checked = true;
             Gui.Call(form, "onIdle", null, EventArgs.Empty);     // PeekMessageA answers idle every second call
             Gui.Call(form, "onIdle", null, EventArgs.Empty);
-            Assert.Equal("draw frame: top view, display all", Control<StatusBarPanel>("statusPanel1").Text);
+            Assert.Equal("draw frame: top view, display all", Status);
+            Gui.Call(form, "textBox1_KeyPress", null, new KeyPressEventArgs('x'));
+            Gui.Call(form, "onIdle", null, EventArgs.Empty);
+            Gui.Call(form, "onIdle", null, EventArgs.Empty);
+            Assert.Equal("key x", Status);                             // stays until the next message
 
             Gui.Call(form, "menuItem4_Click", null, EventArgs.Empty);
             Assert.False(Tree.Visible);

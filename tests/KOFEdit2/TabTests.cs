@@ -8,7 +8,7 @@ using Xunit;
 namespace Tests.KOFEdit2
 {
     // The editing tabs on a scene opened from tests/KOFEdit2/scene.ase (Box01 at x 10, a square
-    // of four vertices; FLAG_start, a triangle).
+    // of four vertices; FLAG_start, a triangle; Dummy01, a helper at 50 0 50).
     public class TabTests : EditorWindow
     {
         public TabTests()
@@ -22,8 +22,6 @@ namespace Tests.KOFEdit2
         {
             Gui.Call(form, handler, null, EventArgs.Empty);
         }
-
-        string Status { get { return Control<StatusBarPanel>("statusPanel1").Text; } }
 
         [Fact]
         public void FramesRenameMoveRotateAndScale()
@@ -103,23 +101,22 @@ namespace Tests.KOFEdit2
         [Fact]
         public void RefsFromTheSceneAreEditedExportedAndImported()
         {
-            Engine.scene.Add("REF_pit").position = new[] { 1f, 2f, 3f };
+            Control<TabControl>("tabControl1").SelectedIndex = 2;
             Click("butFrom3D_Click");
             Click("butFlagsFrom3D_Click");
-            Control<TabControl>("tabControl1").SelectedIndex = 2;
             var refs = Control<ListBox>("lbTrackRefs");
-            Assert.Equal(new[] { "REF_pit" }, refs.Items.Cast<string>());
+            Assert.Equal(new[] { "Dummy01" }, refs.Items.Cast<string>());
             Assert.Equal(new[] { "FLAG_start" }, Engine.scene.flags);
 
             refs.SelectedIndex = 0;
-            Assert.Equal("2", Control<TextBox>("txtRefY").Text);
+            Assert.Equal("50", Control<TextBox>("txtRefX").Text);
             Control<TextBox>("textBox3").Text = "5.5";
             Assert.Equal(5.5f, Engine.scene.refs[0].value);
 
             string refsFile = Path.GetTempFileName(), physicsFile = Path.GetTempFileName();
             Gui.Call(form, "saveRefs", refsFile);
             Gui.Call(form, "savePhysics", physicsFile);
-            Assert.Equal(new[] { "1 2 3 5.5 REF_pit" }, File.ReadAllLines(refsFile));
+            Assert.Equal(new[] { "50 0 50 5.5 Dummy01" }, File.ReadAllLines(refsFile));
             Engine.scene.refs.Clear();
             Engine.scene.flags.Clear();
             Gui.Call(form, "loadPhysics", physicsFile);
@@ -138,13 +135,14 @@ namespace Tests.KOFEdit2
             Control<TextBox>("txtShadowBias").Text = "0.25";
             Control<TextBox>("textBox2").Text = "512";
             Assert.Equal(new[] { 1f, 0f, 0f }, Engine.scene.ambient);
+            Assert.Equal(new[] { 1f, 1f, 1f }, Engine.scene.diffuse);          // the panel showed the scene's
             Assert.Equal(3, Engine.scene.sunX);
             Assert.Equal(0.25f, Engine.scene.shadowBias);
             Assert.Equal(512, Engine.scene.shadowMapResolution);
 
             Control<TextBox>("txtBatchFilter").Text = "FLAG";
             Click("butBCastOFF_Click");
-            Assert.Equal(new[] { true, false }, Engine.scene.objects.Select(o => o.material.castShadow));
+            Assert.Equal(new[] { true, false, true }, Engine.scene.objects.Select(o => o.material.castShadow));
             Control<TextBox>("txtBatchFilter").Text = "";
             Click("butBatchSpecular_Click");
             Assert.All(Engine.scene.objects, o => Assert.Equal(new float[3], o.material.colors[2]));
@@ -172,7 +170,7 @@ namespace Tests.KOFEdit2
             Click("butMakeWhite_Click");
             Assert.Equal(new[] { 1f, 1f, 1f }, Box.material.colors[0]);
             Click("butSimplifyMaterials_Click");
-            Assert.Same(Engine.scene.objects[0].material, Engine.scene.objects[2].material);   // Box01 and its copy
+            Assert.Same(Engine.scene.objects[0].material, Engine.scene.objects[3].material);   // Box01 and its copy
 
             Box.material.transparent = true;
             Click("button2_Click");

@@ -21,6 +21,7 @@ namespace KOFEdit2
 		private unsafe void Form1_Load(object sender, System.EventArgs e)
 		{
 			editInterface = Engine.Create();
+			statusPanel1.AutoSize = StatusBarPanelAutoSize.Spring;
 			Engine.status = s => statusPanel1.Text = s;
 			Engine.selectionChanged = selectionChanged;
 			Engine.sceneChanged = fillTree;
@@ -28,6 +29,7 @@ namespace KOFEdit2
 				cmbShaders.Items.Add(shader);
 			initStageWizards();
 			initKOFLite();
+			showScene();
 			idleHandler = new EventHandler(onIdle);
 			Application.Idle += idleHandler;
 
@@ -63,45 +65,57 @@ namespace KOFEdit2
 			}
 		}
 
+		/// <summary>
+		/// The import scale boxes; one that is not a number scales by 1.
+		/// </summary>
 		private float[] importScale()
 		{
-			return new[] { float.Parse(txtImportScaleX.Text, ci), float.Parse(txtImportScaleY.Text, ci), float.Parse(txtImportScaleZ.Text, ci) };
+			return new[] { parse(txtImportScaleX.Text, 1f), parse(txtImportScaleY.Text, 1f), parse(txtImportScaleZ.Text, 1f) };
 		}
 
 		/// <summary>
-		/// Shows the scene in the tree and the path in the title, which Quick Save reads.
+		/// Shows the scene in every panel and the path in the title, which Quick Save reads.
 		/// </summary>
 		private void opened(string path)
 		{
-			fillTree();
+			showScene();
 			this.Text = path;
 		}
 
+		/// <summary>
+		/// The open scene in the tree, the camera and ref lists and the light and shadow boxes.
+		/// </summary>
+		private void showScene()
+		{
+			fillTree();
+			fillCameras();
+			fillRefs();
+			showLights();
+		}
+
+		// A file the engine cannot read leaves the scene, the panels and the title as they were.
 		public void openASE(string path, bool merge)
 		{
-			if (!merge)
-				Engine.scene = new Scene();
-			Engine.ImportASE(path, importScale(), chkImportInvertX.Checked, setProgress);
-			opened(path);
+			if (Engine.ImportASE(path, merge, importScale(), chkImportInvertX.Checked, setProgress))
+				opened(path);
 		}
 
 		private void openOBJ(string path)
 		{
-			Engine.scene = new Scene();
-			Engine.ImportOBJ(path, importScale(), chkImportInvertX.Checked, setProgress);
-			opened(path);
+			if (Engine.ImportOBJ(path, importScale(), chkImportInvertX.Checked, setProgress))
+				opened(path);
 		}
 
 		private void openKTO(string path)
 		{
-			Engine.Load(path, setProgress);
-			opened(path);
+			if (Engine.Load(path, setProgress))
+				opened(path);
 		}
 
 		public void loadKOF(string path, bool merge)
 		{
-			Engine.Load(path, setProgress);
-			opened(path);
+			if (Engine.Load(path, setProgress))
+				opened(path);
 		}
 
 		public void saveKOF(string path, int flags)
@@ -109,22 +123,33 @@ namespace KOFEdit2
 			Engine.Save(path);
 		}
 
+		// The file handlers put back the directory that the dialog may change, as the File menu's do.
 		private void menuItem19_Click(object sender, System.EventArgs e)
 		{
+			string oldDir = Environment.CurrentDirectory;
 			if (this.openFileDialog1.ShowDialog() == DialogResult.OK)
+			{
+				Environment.CurrentDirectory = oldDir;
 				openOBJ(openFileDialog1.FileName);
+			}
 		}
 
 		private void menuItem17_Click(object sender, System.EventArgs e)
 		{
+			string oldDir = Environment.CurrentDirectory;
 			if (this.openFileDialog1.ShowDialog() == DialogResult.OK)
+			{
+				Environment.CurrentDirectory = oldDir;
 				openKTO(openFileDialog1.FileName);
+			}
 		}
 
 		private void menuItem16_Click(object sender, System.EventArgs e)
 		{
+			string oldDir = Environment.CurrentDirectory;
 			if (this.saveFileDialog1.ShowDialog() == DialogResult.OK)
 			{
+				Environment.CurrentDirectory = oldDir;
 				Engine.Save(saveFileDialog1.FileName);
 				this.Text = saveFileDialog1.FileName;
 			}
@@ -200,7 +225,7 @@ namespace KOFEdit2
 			panAmbient.BackColor = toColor(m.colors[1]);
 			panSpecular.BackColor = toColor(m.colors[2]);
 			panEmissive.BackColor = toColor(m.colors[3]);
-			trkOpacity.Value = (int)(m.opacity * 100);
+			trkOpacity.Value = (int)Math.Round(m.opacity * 100);
 			chkAlphaBlend.Checked = m.alphaBlend;
 			chkAlphaTest.Checked = m.alphaTest;
 			txtAlphaRef.Text = m.alphaRef.ToString();
@@ -235,14 +260,14 @@ namespace KOFEdit2
 			if (m == null)
 				return;
 			m.alphaTest = chkAlphaTest.Checked;
-			int.TryParse(txtAlphaRef.Text, out m.alphaRef);
+			m.alphaRef = parse(txtAlphaRef.Text, m.alphaRef);
 			m.zBuffer = chkUseZBuffer.Checked;
 			m.noZWrite = chkNOZWrite.Checked;
 			m.doubleFace = chkDoubleFace.Checked;
 			m.castShadow = chkCastShadow.Checked;
 			m.movable = chkMovable.Checked;
 			m.transparent = chkTransparent.Checked;
-			float.TryParse(txtSpecularExponent.Text, NumberStyles.Float, ci, out m.specularExponent);
+			m.specularExponent = parse(txtSpecularExponent.Text, m.specularExponent);
 			m.magMinFilter = Math.Max(0, cmbMagMinFilter.SelectedIndex);
 			m.mipFilter = Math.Max(0, cmbMipFilter.SelectedIndex);
 		}

@@ -13,11 +13,19 @@ namespace KOFEdit2
 	/// </summary>
 	public partial class Form1
 	{
-		private static float parse(string s)
+		/// <summary>
+		/// The number in the box; one that does not parse keeps the old value.
+		/// </summary>
+		private static float parse(string s, float old)
 		{
 			float v;
-			float.TryParse(s, NumberStyles.Float, ci, out v);
-			return v;
+			return float.TryParse(s, NumberStyles.Float, ci, out v) ? v : old;
+		}
+
+		private static int parse(string s, int old)
+		{
+			int v;
+			return int.TryParse(s, out v) ? v : old;
 		}
 
 		/// <summary>
@@ -47,7 +55,8 @@ namespace KOFEdit2
 		{
 			if (updating || selectedObject == null)
 				return;
-			float[] p = { parse(txtFrameX.Text), parse(txtFrameY.Text), parse(txtFrameZ.Text) };
+			float[] old = selectedObject.position;
+			float[] p = { parse(txtFrameX.Text, old[0]), parse(txtFrameY.Text, old[1]), parse(txtFrameZ.Text, old[2]) };
 			if (radRepivot.Checked)
 				Engine.MovePivot(selectedObject, p);
 			else
@@ -62,7 +71,7 @@ namespace KOFEdit2
 		private void rotate(int axis)
 		{
 			if (selectedObject != null)
-				Engine.Rotate(selectedObject, axis, parse(txtRotX.Text));
+				Engine.Rotate(selectedObject, axis, parse(txtRotX.Text, 0f));
 		}
 
 		private void butRotX_Click(object sender, System.EventArgs e)
@@ -214,9 +223,9 @@ namespace KOFEdit2
 			if (c == null)
 				return;
 			c.isFixed = chkCameraFixed.Checked;
-			c.minFov = parse(txtMinFOV.Text);
-			c.maxFov = parse(txtMaxFOV.Text);
-			int.TryParse(txtTargetSector.Text, out c.targetSector);
+			c.minFov = parse(txtMinFOV.Text, c.minFov);
+			c.maxFov = parse(txtMaxFOV.Text, c.maxFov);
+			c.targetSector = parse(txtTargetSector.Text, c.targetSector);
 		}
 
 		private void lstCameras_DoubleClick(object sender, System.EventArgs e)
@@ -251,24 +260,37 @@ namespace KOFEdit2
 
 		private void butCameraExport_Click(object sender, System.EventArgs e)
 		{
+			string oldDir = Environment.CurrentDirectory;
 			if (saveFileDialog1.ShowDialog() == DialogResult.OK)
+			{
+				Environment.CurrentDirectory = oldDir;
 				saveCameras(saveFileDialog1.FileName);
+			}
 		}
 
 		private void butCameraImport_Click(object sender, System.EventArgs e)
 		{
+			string oldDir = Environment.CurrentDirectory;
 			if (openFileDialog1.ShowDialog() == DialogResult.OK)
+			{
+				Environment.CurrentDirectory = oldDir;
 				loadCameras(openFileDialog1.FileName);
+			}
 		}
 
 		// ---- physic track
 
 		private unsafe void initTrackRefs()
 		{
+			fillRefs();
+			editInterface->showTrackRef = 1;
+		}
+
+		private void fillRefs()
+		{
 			lbTrackRefs.Items.Clear();
 			foreach (Ref r in Engine.scene.refs)
 				lbTrackRefs.Items.Add(r.name);
-			editInterface->showTrackRef = 1;
 		}
 
 		private Ref selectedRef
@@ -294,10 +316,10 @@ namespace KOFEdit2
 			Ref r = selectedRef;
 			if (r == null)
 				return;
-			r.x = parse(txtRefX.Text);
-			r.y = parse(txtRefY.Text);
-			r.z = parse(txtRefZ.Text);
-			r.value = parse(textBox3.Text);
+			r.x = parse(txtRefX.Text, r.x);
+			r.y = parse(txtRefY.Text, r.y);
+			r.z = parse(txtRefZ.Text, r.z);
+			r.value = parse(textBox3.Text, r.value);
 		}
 
 		/// <summary>
@@ -316,14 +338,22 @@ namespace KOFEdit2
 
 		private void exportRefs()
 		{
+			string oldDir = Environment.CurrentDirectory;
 			if (saveFileDialog1.ShowDialog() == DialogResult.OK)
+			{
+				Environment.CurrentDirectory = oldDir;
 				saveRefs(saveFileDialog1.FileName);
+			}
 		}
 
 		private void importRefs()
 		{
+			string oldDir = Environment.CurrentDirectory;
 			if (openFileDialog1.ShowDialog() == DialogResult.OK)
+			{
+				Environment.CurrentDirectory = oldDir;
 				loadRefs(openFileDialog1.FileName);
+			}
 		}
 
 		/// <summary>
@@ -348,14 +378,22 @@ namespace KOFEdit2
 
 		private void butExportPhysics_Click(object sender, System.EventArgs e)
 		{
+			string oldDir = Environment.CurrentDirectory;
 			if (saveFileDialog1.ShowDialog() == DialogResult.OK)
+			{
+				Environment.CurrentDirectory = oldDir;
 				savePhysics(saveFileDialog1.FileName);
+			}
 		}
 
 		private void butImportPhysics_Click(object sender, System.EventArgs e)
 		{
+			string oldDir = Environment.CurrentDirectory;
 			if (openFileDialog1.ShowDialog() == DialogResult.OK)
+			{
+				Environment.CurrentDirectory = oldDir;
 				loadPhysics(openFileDialog1.FileName);
+			}
 		}
 
 		// ---- lights and shadows
@@ -363,6 +401,19 @@ namespace KOFEdit2
 		private static float[] toFloats(System.Drawing.Color c)
 		{
 			return new[] { c.R / 255f, c.G / 255f, c.B / 255f };
+		}
+
+		/// <summary>
+		/// The scene's light colours, sun and shadow values in their boxes.
+		/// </summary>
+		private void showLights()
+		{
+			panel1.BackColor = toColor(Engine.scene.ambient);
+			panel3.BackColor = toColor(Engine.scene.diffuse);
+			trkSunX.Value = Engine.scene.sunX;
+			trkSunZ.Value = Engine.scene.sunZ;
+			txtShadowBias.Text = Engine.scene.shadowBias.ToString(ci);
+			textBox2.Text = Engine.scene.shadowMapResolution.ToString();
 		}
 
 		private void updateSun()
@@ -375,12 +426,12 @@ namespace KOFEdit2
 
 		private void txtShadowBias_TextChanged(object sender, System.EventArgs e)
 		{
-			Engine.scene.shadowBias = parse(txtShadowBias.Text);
+			Engine.scene.shadowBias = parse(txtShadowBias.Text, Engine.scene.shadowBias);
 		}
 
 		private void textBox2_TextChanged_1(object sender, System.EventArgs e)
 		{
-			int.TryParse(textBox2.Text, out Engine.scene.shadowMapResolution);
+			Engine.scene.shadowMapResolution = parse(textBox2.Text, Engine.scene.shadowMapResolution);
 		}
 
 		// ---- batch

@@ -3126,6 +3126,7 @@ namespace KOFEdit2
 		private unsafe void butFrom3D_Click(object sender, System.EventArgs e)
 		{
 			Module1.ayl(this.editInterface, 0);
+			fillRefs();
 		}
 
 		private unsafe void butFlagsFrom3D_Click(object sender, System.EventArgs e)
