@@ -69,12 +69,11 @@ namespace netKar_PRO_NT
         private NumericUpDown numMaxUsers, numRain, numDamage;
         private Button butStart, butBack;
 
-        // a level in percent, 0 to 100
-        private NumericUpDown percent(string name, int y)
+        private NumericUpDown numeric(string name, int y, int maximum)
         {
             NumericUpDown n = new NumericUpDown();
             n.Location = new System.Drawing.Point(410, y);
-            n.Maximum = 100;
+            n.Maximum = maximum;
             n.Name = name;
             n.Size = new System.Drawing.Size(200, 20);
             this.Controls.Add(n);
@@ -103,20 +102,15 @@ namespace netKar_PRO_NT
             this.labCar = Ui.label(this, "labCar", "car", 200, 160, 200);
             this.cmbCar = comboBox("cmbCar", 160);
             this.labMaxUsers = Ui.label(this, "labMaxUsers", "max users", 200, 190, 200);
-            this.numMaxUsers = new System.Windows.Forms.NumericUpDown();
-            this.numMaxUsers.Location = new System.Drawing.Point(410, 190);
+            this.numMaxUsers = numeric("numMaxUsers", 190, 32);
             this.numMaxUsers.Minimum = 1;
-            this.numMaxUsers.Maximum = 32;
             this.numMaxUsers.Value = 8;
-            this.numMaxUsers.Name = "numMaxUsers";
-            this.numMaxUsers.Size = new System.Drawing.Size(200, 20);
-            this.Controls.Add(this.numMaxUsers);
             this.labPassword = Ui.label(this, "labPassword", "password", 200, 220, 200);
             this.txtPassword = Ui.textBox(this, "txtPassword", 410, 220, 200);
             this.labRain = Ui.label(this, "labRain", "rain (%)", 200, 250, 200);
-            this.numRain = percent("numRain", 250);
+            this.numRain = numeric("numRain", 250, 100);           // levels in percent
             this.labDamage = Ui.label(this, "labDamage", "damage (%)", 200, 280, 200);
-            this.numDamage = percent("numDamage", 280);
+            this.numDamage = numeric("numDamage", 280, 100);
             this.butStart = Ui.button(this, "butStart", "start", 410, 320, this.butStart_Click);
             this.butBack = Ui.button(this, "butBack", "back", 3, 565, this.butBack_Click);
             // 

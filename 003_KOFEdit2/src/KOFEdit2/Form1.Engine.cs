@@ -123,35 +123,40 @@ namespace KOFEdit2
 			Engine.Save(path);
 		}
 
-		// The file handlers put back the directory that the dialog may change, as the File menu's do.
-		private void menuItem19_Click(object sender, System.EventArgs e)
+		/// <summary>
+		/// The file chosen in the dialog, or null when it is cancelled; the directory that the
+		/// dialog may change is put back, as the File menu's handlers do.
+		/// </summary>
+		private static string chooseFile(FileDialog dialog)
 		{
 			string oldDir = Environment.CurrentDirectory;
-			if (this.openFileDialog1.ShowDialog() == DialogResult.OK)
-			{
-				Environment.CurrentDirectory = oldDir;
-				openOBJ(openFileDialog1.FileName);
-			}
+			if (dialog.ShowDialog() != DialogResult.OK)
+				return null;
+			Environment.CurrentDirectory = oldDir;
+			return dialog.FileName;
+		}
+
+		private void menuItem19_Click(object sender, System.EventArgs e)
+		{
+			string file = chooseFile(openFileDialog1);
+			if (file != null)
+				openOBJ(file);
 		}
 
 		private void menuItem17_Click(object sender, System.EventArgs e)
 		{
-			string oldDir = Environment.CurrentDirectory;
-			if (this.openFileDialog1.ShowDialog() == DialogResult.OK)
-			{
-				Environment.CurrentDirectory = oldDir;
-				openKTO(openFileDialog1.FileName);
-			}
+			string file = chooseFile(openFileDialog1);
+			if (file != null)
+				openKTO(file);
 		}
 
 		private void menuItem16_Click(object sender, System.EventArgs e)
 		{
-			string oldDir = Environment.CurrentDirectory;
-			if (this.saveFileDialog1.ShowDialog() == DialogResult.OK)
+			string file = chooseFile(saveFileDialog1);
+			if (file != null)
 			{
-				Environment.CurrentDirectory = oldDir;
-				Engine.Save(saveFileDialog1.FileName);
-				this.Text = saveFileDialog1.FileName;
+				Engine.Save(file);
+				this.Text = file;
 			}
 		}
 

@@ -260,22 +260,16 @@ namespace KOFEdit2
 
 		private void butCameraExport_Click(object sender, System.EventArgs e)
 		{
-			string oldDir = Environment.CurrentDirectory;
-			if (saveFileDialog1.ShowDialog() == DialogResult.OK)
-			{
-				Environment.CurrentDirectory = oldDir;
-				saveCameras(saveFileDialog1.FileName);
-			}
+			string file = chooseFile(saveFileDialog1);
+			if (file != null)
+				saveCameras(file);
 		}
 
 		private void butCameraImport_Click(object sender, System.EventArgs e)
 		{
-			string oldDir = Environment.CurrentDirectory;
-			if (openFileDialog1.ShowDialog() == DialogResult.OK)
-			{
-				Environment.CurrentDirectory = oldDir;
-				loadCameras(openFileDialog1.FileName);
-			}
+			string file = chooseFile(openFileDialog1);
+			if (file != null)
+				loadCameras(file);
 		}
 
 		// ---- physic track
@@ -338,22 +332,16 @@ namespace KOFEdit2
 
 		private void exportRefs()
 		{
-			string oldDir = Environment.CurrentDirectory;
-			if (saveFileDialog1.ShowDialog() == DialogResult.OK)
-			{
-				Environment.CurrentDirectory = oldDir;
-				saveRefs(saveFileDialog1.FileName);
-			}
+			string file = chooseFile(saveFileDialog1);
+			if (file != null)
+				saveRefs(file);
 		}
 
 		private void importRefs()
 		{
-			string oldDir = Environment.CurrentDirectory;
-			if (openFileDialog1.ShowDialog() == DialogResult.OK)
-			{
-				Environment.CurrentDirectory = oldDir;
-				loadRefs(openFileDialog1.FileName);
-			}
+			string file = chooseFile(openFileDialog1);
+			if (file != null)
+				loadRefs(file);
 		}
 
 		/// <summary>
@@ -378,22 +366,16 @@ namespace KOFEdit2
 
 		private void butExportPhysics_Click(object sender, System.EventArgs e)
 		{
-			string oldDir = Environment.CurrentDirectory;
-			if (saveFileDialog1.ShowDialog() == DialogResult.OK)
-			{
-				Environment.CurrentDirectory = oldDir;
-				savePhysics(saveFileDialog1.FileName);
-			}
+			string file = chooseFile(saveFileDialog1);
+			if (file != null)
+				savePhysics(file);
 		}
 
 		private void butImportPhysics_Click(object sender, System.EventArgs e)
 		{
-			string oldDir = Environment.CurrentDirectory;
-			if (openFileDialog1.ShowDialog() == DialogResult.OK)
-			{
-				Environment.CurrentDirectory = oldDir;
-				loadPhysics(openFileDialog1.FileName);
-			}
+			string file = chooseFile(openFileDialog1);
+			if (file != null)
+				loadPhysics(file);
 		}
 
 		// ---- lights and shadows
