@@ -43,12 +43,22 @@ namespace netKar_PRO_NT
             sw.WriteLine("TRACK=" + t.unixName);
             sw.WriteLine("CONFIG=" + t.configuration);
             sw.WriteLine("CAR=" + cmbCar.SelectedItem);
-            sw.WriteLine("MAX_USERS=" + numMaxUsers.Value);
+            sw.WriteLine("MAX_USERS=" + typed(numMaxUsers));
             sw.WriteLine("PASSWORD=" + txtPassword.Text);
-            sw.WriteLine("RAIN=" + numRain.Value);
-            sw.WriteLine("DAMAGE=" + numDamage.Value);
+            sw.WriteLine("RAIN=" + typed(numRain));
+            sw.WriteLine("DAMAGE=" + typed(numDamage));
             sw.WriteLine("PORT=9500");
             sw.Close();
+        }
+
+        /// <summary>
+        /// The whole number shown in a box, within its bounds: under Mono, Value can miss the number
+        /// typed last (a box's first edit is not taken as the user's). Other text keeps Value.
+        /// </summary>
+        private static decimal typed(NumericUpDown n)
+        {
+            int v;
+            return int.TryParse(n.Text, out v) ? Math.Min(Math.Max(v, n.Minimum), n.Maximum) : n.Value;
         }
 
         private void butStart_Click(object sender, EventArgs e)

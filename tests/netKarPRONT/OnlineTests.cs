@@ -38,7 +38,7 @@ namespace Tests.netKarPRONT
             var tracks = Gui.Field<ComboBox>(host, "cmbTrack");
             tracks.SelectedItem = tracks.Items.Cast<TrackInfo>().First(t => t.unixName == track);
             Gui.Field<TextBox>(host, "txtPassword").Text = password;
-            Gui.Field<NumericUpDown>(host, "numRain").Value = 30;
+            Gui.Field<NumericUpDown>(host, "numRain").Text = "30";   // as typed: one edit, no focus change
             Gui.Call(host, "butStart_Click", null, EventArgs.Empty);
             System.Threading.Thread.Sleep(1500);
         }
