@@ -23,16 +23,21 @@ namespace nkUpdater
 
         int unzipFile(string src, byte[] buffer)
         {
-            FileStream readStream = new FileStream(src,FileMode.Open);
-            DeflateStream zipStream = new DeflateStream(readStream, CompressionMode.Decompress);
-            int bytes_read = 0;
-            int offset = 0;
-            int count=0;
-            count = zipStream.Read(buffer, offset, buffer.Length);
-            bytes_read += count;
-            offset += count;
-            readStream.Close();            
-            return offset;
+            using (FileStream readStream = new FileStream(src,FileMode.Open))
+            {
+                DeflateStream zipStream = new DeflateStream(readStream, CompressionMode.Decompress);
+                int bytes_read = 0;
+                int offset = 0;
+                int count=0;
+                do
+                {
+                    count = zipStream.Read(buffer, offset, buffer.Length - offset);
+                    bytes_read += count;
+                    offset += count;
+                } while (count > 0);
+                readStream.Close();            
+                return offset;
+            }
         }
 
         void client2_DownloadFileCompleted(object sender, AsyncCompletedEventArgs e)
@@ -140,6 +145,7 @@ namespace nkUpdater
                         catch (Exception)
                         {
                             listBox1.Items.Add("failed");
+                            wasSuccesful = false;
                         }
                         listBox1.Refresh();
                     }
@@ -150,6 +156,10 @@ namespace nkUpdater
             if (filesToDownload.Count > 0)
             {
                 startDownload(filesToDownload[0]);
+            }
+            else
+            {
+                onUpdateCompleted();
             }
             
         }

@@ -33,13 +33,13 @@ namespace Tests.nkUpdater
             Process.Start(new ProcessStartInfo("python3", "make_packages.py " + version) { WorkingDirectory = Server, UseShellExecute = false }).WaitForExit();
         }
 
-        static global::nkUpdater.Form1 RunUpdate(bool downloads = true)
+        static global::nkUpdater.Form1 RunUpdate()
         {
             var form = new global::nkUpdater.Form1();
             form.Show();
             var closer = Gui.AutoClose(form);
             Gui.Call(form, "button1_Click", null, EventArgs.Empty);
-            Gui.PumpUntil(() => !downloads || Gui.Closed.Count > 0);
+            Gui.PumpUntil(() => Gui.Closed.Count > 0);
             closer.Stop();
             return form;
         }
@@ -62,9 +62,11 @@ namespace Tests.nkUpdater
             Assert.Contains("version 2", File.ReadAllText(Path.Combine(dir, "tracklist.txt.3.bk")));
             form.Close();
 
-            form = RunUpdate(false);
+            // all up to date: nothing is downloaded, and the update completes
+            form = RunUpdate();
             Assert.Empty(Gui.Field<ListBox>(form, "listBox1").Items);
-            Assert.False(Gui.Field<Button>(form, "butStart").Visible);
+            Assert.Equal(new[] { "Update succesfull" }, Gui.Closed);
+            Assert.True(Gui.Field<Button>(form, "butStart").Visible);
             form.Close();
         }
 
