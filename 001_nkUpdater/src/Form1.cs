@@ -119,7 +119,7 @@ namespace nkUpdater
             do
             {
                 line = reader.ReadLine();
-                if (line != null)
+                if (line != null && line.Contains("@"))
                 {
                     packagesFile.Add(line);
                     string file;
@@ -223,17 +223,19 @@ namespace nkUpdater
         {
             if (File.Exists(Application.StartupPath + "\\packages.txt"))
             {
-                StreamReader reader = new StreamReader(Application.StartupPath + "\\packages.txt");
-                string line=null;
-                do
+                using (StreamReader reader = new StreamReader(Application.StartupPath + "\\packages.txt"))
                 {
-                    line = reader.ReadLine();
-                    if (line != null)
+                    string line=null;
+                    do
                     {
-                        files.Add(new AutoUpdateFile(line));
-                    }
-                } while (line != null);
-                reader.Close();
+                        line = reader.ReadLine();
+                        if (line != null && line.Contains("@"))
+                        {
+                            files.Add(new AutoUpdateFile(line));
+                        }
+                    } while (line != null);
+                    reader.Close();
+                }
             }
         }
         public int getFileVersion(string s)

@@ -35,19 +35,22 @@ namespace netKar_PRO_NT
             if (!(File.Exists(filename)))
                 return;
 
-            StreamReader input = new StreamReader(filename);
-            string line = null;
-            do
+            // Lines without the "@" separator (an empty line) are skipped.
+            using (StreamReader input = new StreamReader(filename))
             {
-                line = input.ReadLine();
-                if (line != null)
+                string line = null;
+                do
                 {
-                    files.Add(new AutoUpdateFile(line));
-                }
+                    line = input.ReadLine();
+                    if (line != null && line.Contains("@"))
+                    {
+                        files.Add(new AutoUpdateFile(line));
+                    }
 
-            } while (line != null);
+                } while (line != null);
 
-            input.Close();
+                input.Close();
+            }
 
         }
 

@@ -207,6 +207,7 @@ namespace netKar_PRO_NT
 
             // Uses the name initLanguageList skips, so the template never shows up as a language.
             localizer.saveTemplate(Application.StartupPath + "/ntres/languages/default_template.txt");
+            Globals.localize = true;
         }
 
         private void cmbLanguage_SelectedIndexChanged(object sender, EventArgs e)

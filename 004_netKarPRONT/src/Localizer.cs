@@ -54,6 +54,7 @@ namespace netKar_PRO_NT
                         pairs[key] = val;
                     }
                 }
+                input.Close();
             }
         }
 

@@ -98,7 +98,9 @@ namespace netKar_PRO_NT
                 }else{
                     isContentLockedCar = false;
                 }
+                graph.Dispose();
                 this.BackgroundImageLayout =ImageLayout.Stretch;
+                if (this.BackgroundImage != null) this.BackgroundImage.Dispose();
                 this.BackgroundImage = b;
             }else { Globals.log.WriteLine("GUI file not found"); isContentLockedCar = true;}
         

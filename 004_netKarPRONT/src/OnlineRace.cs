@@ -89,6 +89,8 @@ namespace netKar_PRO_NT
             {
                 components.Dispose();
             }
+            if (disposing)
+                client.Close();
             base.Dispose(disposing);
         }
 
@@ -203,6 +205,8 @@ namespace netKar_PRO_NT
             string s = enc.GetString(txt);
 
             int zeroPos = s.IndexOf('\0');
+            if (zeroPos < 0)
+                return s;
             if (zeroPos > 0)
                 return s.Substring(0, zeroPos);
             else
@@ -320,6 +324,7 @@ namespace netKar_PRO_NT
             f.WriteLine("NAME=" + s.Track);
             f.WriteLine("CONF=" + s.Configuration);
             int startPos = s.Car.IndexOf(';');
+            if (startPos < 0) startPos = s.Car.Length;
             f.WriteLine("[CAR]");
             f.WriteLine("NAME=" + s.Car.Substring(0, startPos));
             f.WriteLine("[DRIVER]");

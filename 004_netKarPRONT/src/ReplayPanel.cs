@@ -27,7 +27,8 @@ namespace netKar_PRO_NT
         protected void initList()
         {
             lstFiles.Items.Clear();
-            // Searches only the top-level folder. A missing folder throws.
+            // Searches only the top-level folder. A missing folder is made again, as at start.
+            Directory.CreateDirectory(Globals.myDocuments + "\\replays");
             string[] files = Directory.GetFiles(Globals.myDocuments + "\\replays", "*.nkr");
             foreach (string file in files)
             {

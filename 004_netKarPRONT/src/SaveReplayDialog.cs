@@ -20,6 +20,7 @@ namespace netKar_PRO_NT
             // An empty name keeps nothing.
             if (txtName.Text.Trim().Length > 0)
             {
+                Directory.CreateDirectory(Globals.myDocuments + "/replays");
                 File.Copy(Globals.myDocuments + "/out/replay.nkr", Globals.myDocuments + "/replays/" + txtName.Text.Trim() + ".nkr", true);
             }
             Close();

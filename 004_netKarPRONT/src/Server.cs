@@ -28,7 +28,7 @@ namespace netKar_PRO_NT
 				return u2.CompareTo(u1);
 			} catch (Exception) {}
 			// if for some reason substring parsing goes wrong
-			return x.UsersString.CompareTo(y.UsersString);
+			return string.Compare(x.UsersString, y.UsersString);
 		}
 	}
 	class ServerNameComparer : IComparer<Server> {

@@ -45,6 +45,8 @@ namespace netKar_PRO_NT
         int bbDnButton;
 
         telraTix.DirectInput di;
+        // The polling thread changes the labels and closes the form through the UI thread.
+        SynchronizationContext ui;
 
         public WizardWheel()
         {
@@ -54,6 +56,7 @@ namespace netKar_PRO_NT
             if (Globals.localize)
             {
                 di = new  telraTix.DirectInput(WizardGlobal.form);
+                ui = SynchronizationContext.Current;
                 detectionStage = 1;
                 // The stage labels stay hidden and only serve as text sources. Copying their text
                 // into labMessage lets the localizer translate every prompt.
@@ -102,7 +105,7 @@ namespace netKar_PRO_NT
                                     // A wheel goes to stage 3001 to measure its steering lock
                                     // before the pedals.
                                     detectionStage = 3001;
-                                    this.labMessage.Text = labTurnSteer.Text;
+                                    ui.Send(delegate { this.labMessage.Text = labTurnSteer.Text; }, null);
                                 }
                                 else
                                 {
@@ -110,7 +113,7 @@ namespace netKar_PRO_NT
                                     // saveControlsCFG writes FACTOR=0 for it.
                                     steerLock = 400;
                                     detectionStage = 2;
-                                    this.labMessage.Text = this.labStage2.Text;
+                                    ui.Send(delegate { this.labMessage.Text = this.labStage2.Text; }, null);
                                 }
                                 // Only the detector that fired is reset; the other detectors keep
                                 // their state.
@@ -131,7 +134,7 @@ namespace netKar_PRO_NT
 
                                     MessageBox.Show("detected");
                                     detectionStage = 3;
-                                    this.labMessage.Text = this.labStage2min.Text;
+                                    ui.Send(delegate { this.labMessage.Text = this.labStage2min.Text; }, null);
                                     jmd.reset();
                                 }
                             }
@@ -148,7 +151,7 @@ namespace netKar_PRO_NT
                                  
                                     MessageBox.Show("detected");
                                     detectionStage = 6;
-                                    this.labMessage.Text = this.labStage5min.Text;
+                                    ui.Send(delegate { this.labMessage.Text = this.labStage5min.Text; }, null);
                                     jmd.reset();
                                 }
                             }
@@ -161,7 +164,7 @@ namespace netKar_PRO_NT
                                 clutchAxis = check;
                                 MessageBox.Show("detected");
                                 detectionStage = 10;
-                                this.labMessage.Text = this.labReleaseClutch.Text;
+                                ui.Send(delegate { this.labMessage.Text = this.labReleaseClutch.Text; }, null);
                                 jmd.reset();
                             }
                             break;
@@ -173,7 +176,7 @@ namespace netKar_PRO_NT
                                 gearUpButton = b;
                                 MessageBox.Show("detected");
                                 detectionStage = 14;
-                                this.labMessage.Text = this.labGearDn.Text;
+                                ui.Send(delegate { this.labMessage.Text = this.labGearDn.Text; }, null);
                                 jmd.reset();
                             }
                             break;
@@ -185,7 +188,7 @@ namespace netKar_PRO_NT
                                 gearDnButton = b;
                                 MessageBox.Show("detected");
                                 detectionStage = 15;
-                                this.labMessage.Text = this.labLookLeft.Text;
+                                ui.Send(delegate { this.labMessage.Text = this.labLookLeft.Text; }, null);
                                 jmd.reset();
                             }
                             break;
@@ -197,7 +200,7 @@ namespace netKar_PRO_NT
                                 lookLeftButton = b;
                                 MessageBox.Show("detected");
                                 detectionStage = 16;
-                                this.labMessage.Text = this.labLookRight.Text;
+                                ui.Send(delegate { this.labMessage.Text = this.labLookRight.Text; }, null);
                                 jmd.reset();
                             }
                             break;
@@ -209,7 +212,7 @@ namespace netKar_PRO_NT
                                 lookRightButton = b;
                                 MessageBox.Show("detected");
                                 detectionStage = 17;
-                                this.labMessage.Text = this.labStarter.Text;
+                                ui.Send(delegate { this.labMessage.Text = this.labStarter.Text; }, null);
                                 jmd.reset();
                             }
                             break;
@@ -221,7 +224,7 @@ namespace netKar_PRO_NT
                                 starterButton = b;
                                 MessageBox.Show("detected");
                                 detectionStage = 18;
-                                this.labMessage.Text = this.labBBUp.Text;
+                                ui.Send(delegate { this.labMessage.Text = this.labBBUp.Text; }, null);
                                 jmd.reset();
                             }
                             break;
@@ -233,7 +236,7 @@ namespace netKar_PRO_NT
                                 bbUpButton = b;
                                 MessageBox.Show("detected");
                                 detectionStage = 19;
-                                this.labMessage.Text = this.labBBDN.Text;
+                                ui.Send(delegate { this.labMessage.Text = this.labBBDN.Text; }, null);
                                 jmd.reset();
                             }
                             break;
@@ -245,7 +248,7 @@ namespace netKar_PRO_NT
                                 bbDnButton = b;
                                 System.Windows.Forms.MessageBox.Show("Wheel setup complete");
                                 saveControlsCFG();
-                                this.ParentForm.Close();
+                                ui.Send(delegate { this.ParentForm.Close(); }, null);
                                 // Returning ends the polling thread after the file is written and
                                 // the form is closed.
                                 return;

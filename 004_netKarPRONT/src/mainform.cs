@@ -42,9 +42,9 @@ namespace netKar_PRO_NT
 		}
 
 		public static String millisToDiff(int mills, int precision) {
-			// Negative gaps already carry their own sign, so only non-negative ones get a "+",
-			// e.g. 1500 gives "+0:01:500".
-			if (mills < 0) return millisToString(mills, precision);
+			// Negative gaps get a "-" before the time of their size, non-negative ones a "+",
+			// e.g. 1500 gives "+0:01:500" and -1500 "-0:01:500".
+			if (mills < 0) return "-" + millisToString(-mills, precision);
 			return "+" + millisToString(mills, precision);
 		}
 	}

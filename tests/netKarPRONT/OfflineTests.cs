@@ -126,6 +126,15 @@ namespace Tests.netKarPRONT
             panel.init();
             var items = Gui.Field<ListBox>(panel, "lstFiles").Items.Cast<object>().Select(i => i.ToString());
             Assert.Contains("evening run [Timer - kart100 - lakeside]", items);
+
+            // with the replays folder gone, the list is empty and a replay can be saved again
+            Directory.Delete(Launcher.Docs + "/replays", true);
+            panel.init();
+            Assert.Empty(Gui.Field<ListBox>(panel, "lstFiles").Items);
+            var again = new SaveReplayDialog();
+            Gui.Field<TextBox>(again, "txtName").Text = "evening run";
+            Gui.Call(again, "butOk_Click", null, EventArgs.Empty);
+            Assert.True(File.Exists(Launcher.Docs + "/replays/evening run.nkr"));
         }
     }
 }

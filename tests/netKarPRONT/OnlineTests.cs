@@ -91,6 +91,11 @@ namespace Tests.netKarPRONT
             Assert.Equal(new[] { "[REMOTE]", "ADDRESS=127.0.0.1", "PORT=9500", "PASSWORD=" }, File.ReadAllLines(Launcher.Docs + "/cfg/mps.dat"));
             Gui.PumpUntil(() => Gui.Field<Button>(online, "butSaveReplay").Visible);
             Assert.True(Gui.Field<Button>(online, "butSaveReplay").Visible);
+
+            // a car field without its ';' (a full 20-character name) is the car's whole name
+            Gui.Field<List<Server>>(online, "liveServers")[0].Car = "Formula1600";
+            Gui.Call(online, "butJoin_Click", null, EventArgs.Empty);
+            Assert.Contains("NAME=Formula1600", File.ReadAllLines(Launcher.Docs + "/cfg/lg"));
         }
 
         [Fact]
@@ -133,6 +138,7 @@ namespace Tests.netKarPRONT
             list.Sort(new ServerPingComparer());
             Assert.Equal(new[] { 10, 30, 90 }, list.Select(s => s.Ping));
             Assert.True(new ServerUsersComparer().Compare(server("b", 0), server("a", 0)) > 0);
+            Assert.True(new ServerUsersComparer().Compare(server(null, 0), server("a", 0)) < 0);
         }
     }
 }

@@ -102,6 +102,9 @@ namespace Tests.netKarPRONT
             Func<int> stage = () => Gui.Field<int>(wheel, "detectionStage");
             Action<string, int> moveTo = (axes, next) => { Move(axes); Gui.PumpUntil(() => stage() == next); };
             Action next = () => Gui.Call(wheel, "butNext_Click", null, EventArgs.Empty);
+            var threads = new System.Collections.Generic.HashSet<int>();
+            Gui.Field<Label>(wheel, "labMessage").TextChanged += delegate { threads.Add(Thread.CurrentThread.ManagedThreadId); };
+            wizard.FormClosed += delegate { threads.Add(Thread.CurrentThread.ManagedThreadId); };
 
             moveTo("0.8;0;0;0;0;0;0;0", 1);
             moveTo("0.1;0;0;0;0;0;0;0", 3001);
@@ -119,14 +122,17 @@ namespace Tests.netKarPRONT
             moveTo("-0.5;0;-1;0;0;-1;0;0", 14);
             moveTo("-0.5;0;-1;0;0;-1;0;0;5", 15);
             Move("-0.5;0;-1;0;0;-1;0;0");
-            for (int i = 0; i < 5; i++)
+            for (int i = 0; i < 4; i++)
                 Gui.Call(wheel, "butNoButton_Click", null, EventArgs.Empty);
+            Move("-0.5;0;-1;0;0;-1;0;0;6");
+            Gui.PumpUntil(() => !wizard.Visible);
             closer.Stop();
 
             Assert.Equal(new[] { "detected", "Steer lock=360", "detected", "detected", "do you want to configure the clutch pedal?", "detected", "detected", "Wheel setup complete" }, Gui.Closed);
             Assert.False(wizard.Visible);
+            Assert.Equal(new[] { Thread.CurrentThread.ManagedThreadId }, threads);   // the controls' own thread
             string ini = File.ReadAllText(Launcher.Docs + "/cfg/controls.ini").Replace("\r", "");
-            foreach (string part in new[] { "[STEER]\nJOY=0\nAXLE=0\nFF=1\nSCALE=1\nFACTOR=1\nLOCK=360", "[THROTTLE]\nJOY=0\nAXLE=2\nMIN=-1\nMAX=1", "[BRAKES]\nJOY=0\nAXLE=5\nMIN=-1\nMAX=1", "[CLUTCH]\nJOY=1\nAXLE=-2", "[GEARUP]\nJOY=0\nBUTTON=4", "[GEARDN]\nJOY=0\nBUTTON=5", "BUTTONLEFT=-1" })
+            foreach (string part in new[] { "[STEER]\nJOY=0\nAXLE=0\nFF=1\nSCALE=1\nFACTOR=1\nLOCK=360", "[THROTTLE]\nJOY=0\nAXLE=2\nMIN=-1\nMAX=1", "[BRAKES]\nJOY=0\nAXLE=5\nMIN=-1\nMAX=1", "[CLUTCH]\nJOY=1\nAXLE=-2", "[GEARUP]\nJOY=0\nBUTTON=4", "[GEARDN]\nJOY=0\nBUTTON=5", "BUTTONLEFT=-1", "[BALANCEDN]\nJOY=0\nBUTTON=6" })
                 Assert.Contains(part, ini);
             Assert.Contains("ACTIVE=0", File.ReadAllLines(Launcher.Docs + "/cfg/keycfg.ini"));
         }
