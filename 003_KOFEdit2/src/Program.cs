@@ -378,19 +378,18 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// Returns 0 when there is no storage (null begin). Otherwise (field 20 - field 12) / 4 ints.
-    /// Note that in this layout, offset 16 is also used as the iterator begin and 20 as the end of
-    /// capacity.
+    /// Returns 0 when there is no storage (null begin). Otherwise (field 16 - field 12) / 4 ints:
+    /// in this layout 12 is the first element, 16 one past the last and 20 the end of capacity.
     /// </summary>
     internal static unsafe unsigned IntVectorSize(IntVector* self)
     {
-        unsigned result = (((uint)(*(int*)((nuint)(long)self + 12UL)) == 0U) ? 0U : ((unsigned)(checked(*(int*)((nuint)(long)self + 20UL) - *(int*)((nuint)(long)self + 12UL)) >> 2)));
+        unsigned result = (((uint)(*(int*)((nuint)(long)self + 12UL)) == 0U) ? 0U : ((unsigned)(checked(*(int*)((nuint)(long)self + 16UL) - *(int*)((nuint)(long)self + 12UL)) >> 2)));
         return result;
     }
 
     internal static unsafe IntVectorIterator* BeginIntVector(IntVector* self, IntVectorIterator* result)
     {
-        InitIntIterator(result, *(int**)((nuint)(long)self + 16UL), (_Container_base_aux*)(self));
+        InitIntIterator(result, *(int**)((nuint)(long)self + 12UL), (_Container_base_aux*)(self));
         IntVectorIterator* iterator = result;
         return iterator;
     }
@@ -476,7 +475,7 @@ internal partial class Module1
 
     internal static unsafe IntVectorIterator* EndIntVector(IntVector* self, IntVectorIterator* result)
     {
-        InitIntIterator(result, *(int**)((nuint)(long)self + 12UL), (_Container_base_aux*)(self));
+        InitIntIterator(result, *(int**)((nuint)(long)self + 16UL), (_Container_base_aux*)(self));
         IntVectorIterator* iterator = result;
         return iterator;
     }

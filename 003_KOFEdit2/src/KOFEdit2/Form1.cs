@@ -2631,6 +2631,7 @@ namespace KOFEdit2
 			oldDir = Environment.CurrentDirectory;
 			if(this.openFileDialog1.ShowDialog() == DialogResult.OK)
 			{
+				Environment.CurrentDirectory = oldDir;
 				changeTexture(openFileDialog1.FileName);
 			}
 		}
