@@ -73,6 +73,15 @@ namespace netKar_PRO_NT
             }
         }
         private float steerLock;
+
+        /// <summary>
+        /// Puts a stage's prompt in labMessage from the polling thread, through the UI thread.
+        /// </summary>
+        private void showPrompt(Label prompt)
+        {
+            ui.Send(delegate { this.labMessage.Text = prompt.Text; }, null);
+        }
+
         public void run()
         {
             
@@ -105,7 +114,7 @@ namespace netKar_PRO_NT
                                     // A wheel goes to stage 3001 to measure its steering lock
                                     // before the pedals.
                                     detectionStage = 3001;
-                                    ui.Send(delegate { this.labMessage.Text = labTurnSteer.Text; }, null);
+                                    showPrompt(this.labTurnSteer);
                                 }
                                 else
                                 {
@@ -113,7 +122,7 @@ namespace netKar_PRO_NT
                                     // saveControlsCFG writes FACTOR=0 for it.
                                     steerLock = 400;
                                     detectionStage = 2;
-                                    ui.Send(delegate { this.labMessage.Text = this.labStage2.Text; }, null);
+                                    showPrompt(this.labStage2);
                                 }
                                 // Only the detector that fired is reset; the other detectors keep
                                 // their state.
@@ -134,7 +143,7 @@ namespace netKar_PRO_NT
 
                                     MessageBox.Show("detected");
                                     detectionStage = 3;
-                                    ui.Send(delegate { this.labMessage.Text = this.labStage2min.Text; }, null);
+                                    showPrompt(this.labStage2min);
                                     jmd.reset();
                                 }
                             }
@@ -151,7 +160,7 @@ namespace netKar_PRO_NT
                                  
                                     MessageBox.Show("detected");
                                     detectionStage = 6;
-                                    ui.Send(delegate { this.labMessage.Text = this.labStage5min.Text; }, null);
+                                    showPrompt(this.labStage5min);
                                     jmd.reset();
                                 }
                             }
@@ -164,7 +173,7 @@ namespace netKar_PRO_NT
                                 clutchAxis = check;
                                 MessageBox.Show("detected");
                                 detectionStage = 10;
-                                ui.Send(delegate { this.labMessage.Text = this.labReleaseClutch.Text; }, null);
+                                showPrompt(this.labReleaseClutch);
                                 jmd.reset();
                             }
                             break;
@@ -176,7 +185,7 @@ namespace netKar_PRO_NT
                                 gearUpButton = b;
                                 MessageBox.Show("detected");
                                 detectionStage = 14;
-                                ui.Send(delegate { this.labMessage.Text = this.labGearDn.Text; }, null);
+                                showPrompt(this.labGearDn);
                                 jmd.reset();
                             }
                             break;
@@ -188,7 +197,7 @@ namespace netKar_PRO_NT
                                 gearDnButton = b;
                                 MessageBox.Show("detected");
                                 detectionStage = 15;
-                                ui.Send(delegate { this.labMessage.Text = this.labLookLeft.Text; }, null);
+                                showPrompt(this.labLookLeft);
                                 jmd.reset();
                             }
                             break;
@@ -200,7 +209,7 @@ namespace netKar_PRO_NT
                                 lookLeftButton = b;
                                 MessageBox.Show("detected");
                                 detectionStage = 16;
-                                ui.Send(delegate { this.labMessage.Text = this.labLookRight.Text; }, null);
+                                showPrompt(this.labLookRight);
                                 jmd.reset();
                             }
                             break;
@@ -212,7 +221,7 @@ namespace netKar_PRO_NT
                                 lookRightButton = b;
                                 MessageBox.Show("detected");
                                 detectionStage = 17;
-                                ui.Send(delegate { this.labMessage.Text = this.labStarter.Text; }, null);
+                                showPrompt(this.labStarter);
                                 jmd.reset();
                             }
                             break;
@@ -224,7 +233,7 @@ namespace netKar_PRO_NT
                                 starterButton = b;
                                 MessageBox.Show("detected");
                                 detectionStage = 18;
-                                ui.Send(delegate { this.labMessage.Text = this.labBBUp.Text; }, null);
+                                showPrompt(this.labBBUp);
                                 jmd.reset();
                             }
                             break;
@@ -236,7 +245,7 @@ namespace netKar_PRO_NT
                                 bbUpButton = b;
                                 MessageBox.Show("detected");
                                 detectionStage = 19;
-                                ui.Send(delegate { this.labMessage.Text = this.labBBDN.Text; }, null);
+                                showPrompt(this.labBBDN);
                                 jmd.reset();
                             }
                             break;
