@@ -10,5 +10,6 @@ fi
 dotnet build netKar.slnx
 export MONO_IOMAP=all
 cd tests/bin/Debug/net48
-# the launcher keeps its files under $HOME: the tests get a fresh one
-HOME=$(mktemp -d) xvfb-run -a -s "-screen 0 1024x768x24" mono xunit.console.exe Tests.dll -noshadow | tee ../../../test.log
+# the launcher keeps its files under $HOME: the tests get a fresh one. -noappdomain: unloading
+# the test domain aborts Mono 6.8's timer thread, which can hang the run after the last test.
+HOME=$(mktemp -d) xvfb-run -a -s "-screen 0 1024x768x24" mono xunit.console.exe Tests.dll -noshadow -noappdomain | tee ../../../test.log
