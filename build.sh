@@ -12,4 +12,6 @@ export MONO_IOMAP=all
 cd tests/bin/Debug/net48
 # the launcher keeps its files under $HOME: the tests get a fresh one. -noappdomain: unloading
 # the test domain aborts Mono 6.8's timer thread, which can hang the run after the last test.
-HOME=$(mktemp -d) xvfb-run -a -s "-screen 0 1024x768x24" mono xunit.console.exe Tests.dll -noshadow -noappdomain | tee ../../../test.log
+# -noreset: Xvfb resets when its last client leaves, and a Windows Forms start that connects
+# during that reset gets no display.
+HOME=$(mktemp -d) xvfb-run -a -s "-screen 0 1024x768x24 -noreset" mono xunit.console.exe Tests.dll -noshadow -noappdomain | tee ../../../test.log
