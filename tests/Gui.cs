@@ -47,9 +47,10 @@ namespace Tests
                     if (f == keep || !f.Visible || !handled.Add(f)) continue;
                     FieldInfo text = f.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
                     Closed.Add(text != null ? (string)text.GetValue(f) : f.Text);
-                    // a box shown by another thread (the wizard's polling thread) is closed there
+                    // a box shown by another thread (the wizard's polling thread) is closed there,
+                    // and waited for: Mono's closing touches this thread's windows, never while they paint
                     if (f.InvokeRequired)
-                        f.BeginInvoke(new MethodInvoker(f.Close));
+                        f.Invoke(new MethodInvoker(f.Close));
                     else
                         f.Close();
                 }
