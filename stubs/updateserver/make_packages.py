@@ -1,4 +1,4 @@
-# Stand-in for the update server's content (001_nkUpdater): writes nkupdate12/packages.txt
+# Stand-in for the update server's content (nkUpdater): writes nkupdate12/packages.txt
 # ("file@version" lines) and nkupdate12/packages/<file>.<version>.nkpak, each file compressed
 # as raw deflate, as the updater's unzipFile reads it. Serve this folder with
 #   python3 -m http.server --bind 127.0.0.1 8088
