@@ -10,15 +10,15 @@ namespace nkUpdater
 {
     public partial class Form1 : Form
     {
-               private WebClient client2 = new WebClient();
+        private WebClient downloadClient = new WebClient();
         List<string> filesToDownload = new List<string>();
         List<string> packagesFile = new List<string>();
         bool wasSuccesful=true;
         public Form1()
         {
             InitializeComponent();
-            client2.DownloadProgressChanged += new DownloadProgressChangedEventHandler(client2_DownloadProgressChanged);
-            client2.DownloadFileCompleted += new AsyncCompletedEventHandler(client2_DownloadFileCompleted);    
+            downloadClient.DownloadProgressChanged += new DownloadProgressChangedEventHandler(downloadClient_DownloadProgressChanged);
+            downloadClient.DownloadFileCompleted += new AsyncCompletedEventHandler(downloadClient_DownloadFileCompleted);    
         }
 
         int unzipFile(string src, byte[] buffer)
@@ -26,13 +26,11 @@ namespace nkUpdater
             using (FileStream readStream = new FileStream(src,FileMode.Open))
             {
                 DeflateStream zipStream = new DeflateStream(readStream, CompressionMode.Decompress);
-                int bytes_read = 0;
                 int offset = 0;
                 int count=0;
                 do
                 {
                     count = zipStream.Read(buffer, offset, buffer.Length - offset);
-                    bytes_read += count;
                     offset += count;
                 } while (count > 0);
                 readStream.Close();            
@@ -40,7 +38,7 @@ namespace nkUpdater
             }
         }
 
-        void client2_DownloadFileCompleted(object sender, AsyncCompletedEventArgs e)
+        void downloadClient_DownloadFileCompleted(object sender, AsyncCompletedEventArgs e)
         {
             if (e.Error != null)
                 {
@@ -52,7 +50,6 @@ namespace nkUpdater
                     string filenameZip = filesToDownload[0];
                     string fileNoZip=filenameZip.Substring(0,filenameZip.Length-6);
                     int lastindexof = fileNoZip.LastIndexOf('.');
-                    int vers = int.Parse(fileNoZip.Substring(lastindexof + 1));
                     string filename = fileNoZip.Substring(0, lastindexof);
                     try
                     {
@@ -103,9 +100,9 @@ namespace nkUpdater
 
         void getFileAndVersionFromLine(string line,out string file,out int version)
         {
-            int lastindexof = line.IndexOf("@");
-            file = line.Substring(0, lastindexof);
-            version = int.Parse(line.Substring(lastindexof + 1));
+            int atIndex = line.IndexOf("@");
+            file = line.Substring(0, atIndex);
+            version = int.Parse(line.Substring(atIndex + 1));
         }
 
         private void button1_Click(object sender, EventArgs e)
@@ -176,17 +173,15 @@ namespace nkUpdater
         void startDownload(string file)
         {
             listBox1.Items.Add("Downloading: FILE="+ file);
-            client2.DownloadFileAsync(new Uri(Properties.Settings.Default.UpdateServer + "packages/" + file), Application.StartupPath + "\\" + file);
+            downloadClient.DownloadFileAsync(new Uri(Properties.Settings.Default.UpdateServer + "packages/" + file), Application.StartupPath + "\\" + file);
 
         }
 
    
 
-        void client2_DownloadProgressChanged(object sender, DownloadProgressChangedEventArgs e)
+        void downloadClient_DownloadProgressChanged(object sender, DownloadProgressChangedEventArgs e)
         {
-            long fullProg = e.TotalBytesToReceive;
-            int currentProg = e.ProgressPercentage;
-            progressBar1.Value = currentProg;
+            progressBar1.Value = e.ProgressPercentage;
 
         }
 
@@ -207,9 +202,9 @@ namespace nkUpdater
         public int version;
         public AutoUpdateFile(string line)
         {
-            int lastindexof=line.IndexOf("@");
-            filename=line.Substring(0,lastindexof);
-            version = int.Parse(line.Substring(lastindexof + 1));
+            int atIndex=line.IndexOf("@");
+            filename=line.Substring(0,atIndex);
+            version = int.Parse(line.Substring(atIndex + 1));
         }
     }
     public class AutoUpdateDB
