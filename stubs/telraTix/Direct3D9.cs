@@ -1,4 +1,4 @@
-// Stand-in for the display adapter (Direct3D 9's adapter mode list) that 002_telraTix's
+// Stand-in for the display adapter (Direct3D 9's adapter mode list) that telraTix's
 // VideoInterface asks: it reports the current mode of each screen of this machine, at 32 bpp
 // and 60 Hz, as one adapter mode each.
 using System.Collections.Generic;

@@ -1,4 +1,4 @@
-// Stand-in for the DirectInput 8 device API (dinput8) that 002_telraTix drives; compiled into
+// Stand-in for the DirectInput 8 device API (dinput8) that telraTix drives; compiled into
 // telraTix.dll. The attached devices are read from the text file named by the environment
 // variable TELRATIX_DEVICES, one line a device:
 //   name;px;py;pz;rx;ry;rz;sl0;sl1;pressed button numbers separated by spaces

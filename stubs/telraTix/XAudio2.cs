@@ -1,4 +1,4 @@
-// Stand-in for the XAudio2 audio runtime whose presence 002_telraTix's Win32.isXAudioOK checks:
+// Stand-in for the XAudio2 audio runtime whose presence telraTix's Win32.isXAudioOK checks:
 // creating the engine always succeeds here (0, S_OK).
 namespace telraTix
 {
