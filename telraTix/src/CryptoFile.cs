@@ -1,11 +1,10 @@
 using System.IO;
-using System.Runtime.CompilerServices;
 
 namespace telraTix
 {
 	public class CryptoFile
 	{
-			protected unsafe CSCCrypto* crypto;
+		protected unsafe CSCCrypto* crypto;
 
 		public unsafe void fopenRead(string path)
 		{
@@ -17,42 +16,40 @@ namespace telraTix
 		public unsafe int readInt()
 		{
 			int value;
-			Module1.vf(this.crypto, (void*)&value, 4);
+			Module1.readBytes(this.crypto, &value, 4);
 			return value;
 		}
 
 		public unsafe ushort readShort()
 		{
 			ushort value;
-			Module1.vf(this.crypto, (void*)&value, 2);
+			Module1.readBytes(this.crypto, &value, 2);
 			return value;
 		}
 
 		public unsafe float readFloat()
 		{
 			float value;
-			Module1.vf(this.crypto, (void*)&value, 4);
+			Module1.readBytes(this.crypto, &value, 4);
 			return value;
 		}
 
 		public unsafe void fclose()
 		{
-			Module1.vd(this.crypto);
+			Module1.closeFile(this.crypto);
 		}
 
 		public unsafe string readString(int size)
 		{
-			sbyte* ptr;
-			string result = null;
-			ptr = (sbyte*)Module1.vg((uint)(size + 1));
-			Module1.vf(this.crypto, (void*)ptr, (uint)size);
+			sbyte* ptr = (sbyte*)Module1.allocate((uint)(size + 1));
+			Module1.readBytes(this.crypto, ptr, (uint)size);
 			// The buffer has one byte more than requested so a terminating zero can always be
 			// written at index size.
-			ptr[size] = (sbyte)0;
-			result = new string(ptr);
+			ptr[size] = 0;
+			string result = new string(ptr);
 			// The text is copied into a managed string first, so the buffer can be freed before
 			// returning.
-			Module1.un((void*)ptr);
+			Module1.deallocate(ptr);
 			return result;
 		}
 	}

@@ -65,17 +65,12 @@ namespace telraTix
         #endregion
 
         /// <summary>
-        /// Polls every device in list order. devices starts out null, so it must be assigned before
-        /// this is called or the foreach throws NullReferenceException.
+        /// Polls every device in list order.
         /// </summary>
         public void poll()
         {
-            InputDevice device = null;
-
-            foreach (InputDevice tDevice in devices)
+            foreach (InputDevice device in devices)
             {
-                device = (InputDevice)tDevice;
-
                 device.poll();
             }
         }

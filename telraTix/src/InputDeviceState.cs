@@ -1,6 +1,3 @@
-using System.Runtime.CompilerServices;
-using System.Runtime.Remoting.Messaging;
-
 namespace telraTix
 {
 	public class InputDeviceState
@@ -14,35 +11,19 @@ namespace telraTix
 
 		public float px;
 
-
-
 		public float py;
-
-
 
 		public float pz;
 
-
-
 		public float rx;
-
-
 
 		public float ry;
 
-
-
 		public float rz;
-
-
 
 		public float sl0;
 
-
-
 		public float sl1;
-
-
 
 		public bool[] buttons;
 	}

@@ -31,30 +31,30 @@ namespace telraTix
 			IntPtr file = fopen(path, "rb");
 			if (file == IntPtr.Zero)
 				return null;
-			CSCCrypto* crypto = (CSCCrypto*)vg((uint)sizeof(CSCCrypto));
+			CSCCrypto* crypto = (CSCCrypto*)allocate((uint)sizeof(CSCCrypto));
 			crypto->file = file;
 			return crypto;
 		}
 
 		/// <summary>Closes the file and frees its handle.</summary>
-		public static void vd(CSCCrypto* crypto)
+		public static void closeFile(CSCCrypto* crypto)
 		{
 			fclose(crypto->file);
-			un(crypto);
+			deallocate(crypto);
 		}
 
 		/// <summary>Reads size bytes into buffer; a short file leaves the rest as it was.</summary>
-		public static void vf(CSCCrypto* crypto, void* buffer, uint size)
+		public static void readBytes(CSCCrypto* crypto, void* buffer, uint size)
 		{
 			fread(buffer, (UIntPtr)1, (UIntPtr)size, crypto->file);
 		}
 
-		public static void* vg(uint size)
+		public static void* allocate(uint size)
 		{
 			return malloc((UIntPtr)size);
 		}
 
-		public static void un(void* p)
+		public static void deallocate(void* p)
 		{
 			free(p);
 		}

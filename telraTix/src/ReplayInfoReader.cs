@@ -1,30 +1,18 @@
-using System.Runtime.CompilerServices;
 using System.IO;
 
 namespace telraTix
 {
 	public class ReplayInfoReader
 	{
-		
 		public string car;
-
-
 
 		public string track;
 
-
-
 		public string configuration;
-
-
 
 		public string driverFirstName;
 
-
-
 		public string driverLastName;
-
-
 
 		public string fileName;
 

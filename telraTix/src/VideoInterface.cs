@@ -1,6 +1,4 @@
-using System.Runtime.CompilerServices;
 using System.Collections.Generic;
-using Microsoft.Win32;
 
 namespace telraTix
 {

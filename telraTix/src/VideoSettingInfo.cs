@@ -1,20 +1,12 @@
-using System.Runtime.CompilerServices;
-
 namespace telraTix
 {
 	public class VideoSettingInfo
 	{
 		public int width;
 
-
-
 		public int height;
 
-
-
 		public int refresh;
-
-
 
 		public int bpp;
 
