@@ -1,4 +1,4 @@
-// Stand-in for the K2D engine calls that 003_KOFEdit2's Form1 makes under the engine's own
+// Stand-in for the K2D engine calls that KOFEdit2's Form1 makes under the engine's own
 // (hidden) names, and the plain scene operations behind them. Renderer-only requests are kept
 // and reported as one status line; nothing is drawn.
 using System;

@@ -1,4 +1,4 @@
-// Stand-in for the engine and C++ runtime helpers that 003_KOFEdit2's Program.cs (the engine's
+// Stand-in for the engine and C++ runtime helpers that KOFEdit2's Program.cs (the engine's
 // container and track-builder code) calls and nobody defines. No job reaches Program.cs: each
 // helper has the plainest honest body (copy, fill, free and null, square root).
 using System;

@@ -1,4 +1,4 @@
-// Stand-in for the K2D 3D engine that 003_KOFEdit2 edits through. The engine (a renderer) is
+// Stand-in for the K2D 3D engine that KOFEdit2 edits through. The engine (a renderer) is
 // not here: this keeps the scene the editor edits in memory and does to it the plainest thing
 // each call names. Nothing is drawn; renderer-only requests are reported as one status line.
 // ASE and OBJ are read as the public text formats they are. KTO and KOF are the engine's own
