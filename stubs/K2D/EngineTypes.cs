@@ -1,6 +1,6 @@
 // Stand-in for the native 3D engine's types (K2D) and the C/C++ runtime types that
-// KOFEdit2's Module1.cs and Program.cs name. The engine is not here: each type is its
-// plainest form, an empty struct or the fields the code reads.
+// KOFEdit2's Module1.Imports.cs and Module1.Helpers.cs name. The engine is not here: each type
+// is its plainest form, an empty struct or the fields the code reads.
 
 public struct _EXCEPTION_POINTERS { }
 public struct AllocatorHolder { }

@@ -1,6 +1,6 @@
-// Stand-in for the engine and C++ runtime helpers that KOFEdit2's Program.cs (the engine's
-// container and track-builder code) calls and nobody defines. No job reaches Program.cs: each
-// helper has the plainest honest body (copy, fill, free and null, square root).
+// Stand-in for the engine and C++ runtime helpers that KOFEdit2's Module1.Helpers.cs (the
+// engine's container and track-builder code) calls and nobody defines. No job reaches those
+// helpers: each has the plainest honest body (copy, fill, free and null, square root).
 using System;
 using System.Runtime.InteropServices;
 
