@@ -1,14 +1,11 @@
-using System;
 using System.Runtime.InteropServices;
 using unsigned = System.UInt32;
-using std;
 
 internal partial class Module1
 {
     internal static unsafe KFrame** MoveFrameRange(KFrame** _First, KFrame** _Last, KFrame** _Dest, Token* _Al, _Undefined_move_tag __unnamed004, _Range_checked_iterator_tag __unnamed005)
     {
-        KFrame** result = MoveFramesUnchecked(_First, _Last, _Dest, _Al);
-        return result;
+        return MoveFramesUnchecked(_First, _Last, _Dest, _Al);
     }
 
     /// <summary>
@@ -24,38 +21,32 @@ internal partial class Module1
         {
             memmove_s(_UDest, (unsigned)(_Count * 4), _First, (unsigned)(_Count * 4));
         }
-        KFrame** result = _UDest;
-        return result;
+        return _UDest;
     }
 
     internal static unsafe SGeometryVar* MoveGeometryVarRange(SGeometryVar* _First, SGeometryVar* _Last, SGeometryVar* _Dest, GeometryVarAllocator* _Al, _Undefined_move_tag __unnamed004, _Range_checked_iterator_tag __unnamed005)
     {
-        SGeometryVar* result = MoveGeometryVarsUnchecked(_First, _Last, _Dest, _Al);
-        return result;
+        return MoveGeometryVarsUnchecked(_First, _Last, _Dest, _Al);
     }
 
     internal static unsafe SKOFFlagDef* MoveFlagDefRange(SKOFFlagDef* _First, SKOFFlagDef* _Last, SKOFFlagDef* _Dest, Ticket* _Al, _Undefined_move_tag __unnamed004, _Range_checked_iterator_tag __unnamed005)
     {
-        SKOFFlagDef* result = MoveFlagDefsUnchecked(_First, _Last, _Dest, _Al);
-        return result;
+        return MoveFlagDefsUnchecked(_First, _Last, _Dest, _Al);
     }
 
     internal static unsafe SKOFFlagDef* ReadFlagDef(SKOFFlagDef** _It, _Unchanged_checked_iterator_base_type_tag __unnamed001)
     {
-        SKOFFlagDef* result = (SKOFFlagDef*)(*_It);
-        return result;
+        return *_It;
     }
 
     internal static unsafe SPhysicRef* MovePhysicRefRange(SPhysicRef* _First, SPhysicRef* _Last, SPhysicRef* _Dest, Batch* _Al, _Undefined_move_tag __unnamed004, _Range_checked_iterator_tag __unnamed005)
     {
-        SPhysicRef* result = MovePhysicRefsUnchecked(_First, _Last, _Dest, _Al);
-        return result;
+        return MovePhysicRefsUnchecked(_First, _Last, _Dest, _Al);
     }
 
     internal static unsafe SPhysicRef* ReadPhysicRef(SPhysicRef** _It, _Unchanged_checked_iterator_base_type_tag __unnamed001)
     {
-        SPhysicRef* result = (SPhysicRef*)(*_It);
-        return result;
+        return *_It;
     }
 
     internal static unsafe void DestroyGeometryVar(SGeometryVar* _Ptr)
@@ -84,28 +75,24 @@ internal partial class Module1
         DestructGeometryVar(checked(self));
         if ((flags & 1U) != 0U)
         {
-            delete((void*)self);
+            delete(self);
         }
-        void* result = (void*)self;
-        return result;
+        return self;
     }
 
     internal static unsafe random_access_iterator_tag* PassCameraIterTag(random_access_iterator_tag* tag, KCamera*** iter)
     {
-        random_access_iterator_tag* result = tag;
-        return result;
+        return tag;
     }
 
     internal static unsafe random_access_iterator_tag* PassGeometryIterTag(random_access_iterator_tag* tag, KGeometry*** iter)
     {
-        random_access_iterator_tag* result = tag;
-        return result;
+        return tag;
     }
 
     internal static unsafe random_access_iterator_tag* PassFrameIterTag(random_access_iterator_tag* tag, KFrame*** iter)
     {
-        random_access_iterator_tag* result = tag;
-        return result;
+        return tag;
     }
 
     /// <summary>
@@ -120,8 +107,7 @@ internal partial class Module1
             _Dest = checked(_Dest - 1);
             AssignGeometryVar(_Dest, _Last);
         }
-        SGeometryVar* result = _Dest;
-        return result;
+        return _Dest;
     }
 
     internal static unsafe void FillCameras(KCamera** _First, unsigned _Count, KCamera** _Val, _Range_checked_iterator_tag __unnamed003)
@@ -155,46 +141,39 @@ internal partial class Module1
     internal static unsafe KCamera** CopyCameras(KCamera** _First, KCamera** _Last, KCamera** _Dest, Cursor* __unnamed003, _Scalar_ptr_iterator_tag __unnamed004, _Range_checked_iterator_tag __unnamed005)
     {
         unsigned _Count = (unsigned)(checked((int)(_Last - _First)));
-        KCamera** _UDest;
         KCamera** destEnd = checked(_Dest + (int)(_Count));
         if (_Count > 0U)
         {
             memmove_s(_Dest, _Count * 4U, _First, _Count * 4U);
         }
-        _UDest = destEnd;
-        return _UDest;
+        return destEnd;
     }
 
     internal static unsafe KGeometry** CopyGeometries(KGeometry** _First, KGeometry** _Last, KGeometry** _Dest, Handle* __unnamed003, _Scalar_ptr_iterator_tag __unnamed004, _Range_checked_iterator_tag __unnamed005)
     {
         unsigned _Count = (unsigned)(checked((int)(_Last - _First)));
-        KGeometry** _UDest;
         KGeometry** destEnd = checked(_Dest + (int)(_Count));
         if (_Count > 0U)
         {
             memmove_s(_Dest, _Count * 4U, _First, _Count * 4U);
         }
-        _UDest = destEnd;
-        return _UDest;
+        return destEnd;
     }
 
     internal static unsafe KFrame** CopyFrames(KFrame** _First, KFrame** _Last, KFrame** _Dest, Token* __unnamed003, _Scalar_ptr_iterator_tag __unnamed004, _Range_checked_iterator_tag __unnamed005)
     {
         unsigned _Count = (unsigned)(checked((int)(_Last - _First)));
-        KFrame** _UDest;
         KFrame** destEnd = checked(_Dest + (int)(_Count));
         if (_Count > 0U)
         {
             memmove_s(_Dest, _Count * 4U, _First, _Count * 4U);
         }
-        _UDest = destEnd;
-        return _UDest;
+        return destEnd;
     }
 
     internal static float ExpFloat(float _X)
     {
-        float result = (float)(exp((double)_X));
-        return result;
+        return (float)(exp((double)_X));
     }
 
     internal static unsafe D3DXVECTOR2* InitVector2(D3DXVECTOR2* self)
@@ -229,8 +208,7 @@ internal partial class Module1
         self->y = (float)(((double)self->y) * ((double)scale));
         self->z = (float)(((double)self->z) * ((double)scale));
         self->w = (float)(((double)self->w) * ((double)scale));
-        D3DXVECTOR4* result = self;
-        return result;
+        return self;
     }
 
     internal static unsafe D3DXVECTOR4* DivideVector4(D3DXVECTOR4* self, float divisor)
@@ -242,15 +220,13 @@ internal partial class Module1
         self->y = (float)(((double)self->y) * ((double)inv));
         self->z = (float)(((double)self->z) * ((double)inv));
         self->w = (float)(((double)self->w) * ((double)inv));
-        D3DXVECTOR4* result = self;
-        return result;
+        return self;
     }
 
     internal static unsafe D3DXVECTOR4* ScaleVector4Into(D3DXVECTOR4* self, D3DXVECTOR4* output, float scale)
     {
         InitVector4(output, (float)(((double)self->x) * ((double)scale)), (float)(((double)self->y) * ((double)scale)), (float)(((double)self->z) * ((double)scale)), (float)(((double)self->w) * ((double)scale)));
-        D3DXVECTOR4* result = output;
-        return result;
+        return output;
     }
 
     internal static unsafe void* DeleteTexture(KTexture* self, unsigned flags)
@@ -258,10 +234,9 @@ internal partial class Module1
         DestructTexture(checked(self));
         if ((flags & 1U) != 0U)
         {
-            delete((void*)self);
+            delete(self);
         }
-        void* result = (void*)self;
-        return result;
+        return self;
     }
 
     /// <summary>
@@ -309,8 +284,7 @@ internal partial class Module1
         // factor; with rho = 1 and x = 1, y = 0 the weight is that factor times exp(-0.5), about
         // 0.61 of the centre.
         g = (float)(((double)g) * ((double)ExpFloat((float)(-((double)x * (double)x + (double)y * (double)y) / (2.0 * ((double)rho) * ((double)rho))))));
-        float result = g;
-        return result;
+        return g;
     }
 
     internal static unsafe void ResetDriverAI(CRallyDriverAI* self)
@@ -327,20 +301,17 @@ internal partial class Module1
 
     internal static unsafe float ComputeDriverSpeed(CRallyDriverAI* self, float acc)
     {
-        float result = 0f;
-        return result;
+        return 0f;
     }
 
     internal static unsafe float DotProduct(KVector* self, KVector* v)
     {
-        float result = (float)(((double)self->x) * ((double)v->x) + ((double)self->y) * ((double)v->y) + ((double)self->z) * ((double)v->z));
-        return result;
+        return (float)(((double)self->x) * ((double)v->x) + ((double)self->y) * ((double)v->y) + ((double)self->z) * ((double)v->z));
     }
 
     internal static unsafe KMatrix* GetFrameMatrix(KFrame* self)
     {
-        KMatrix* result = (KMatrix*)((byte*)self + 196);
-        return result;
+        return (KMatrix*)((byte*)self + 196);
     }
 
     /// <summary>
@@ -368,8 +339,7 @@ internal partial class Module1
         {
             _invalid_parameter_noinfo();
         }
-        int* result = *(int**)((nuint)(long)self + 12UL) + _Pos;
-        return result;
+        return *(int**)((nuint)(long)self + 12UL) + _Pos;
     }
 
     internal static unsafe void ClearIntVector(IntVectorWrapper* self)
@@ -383,21 +353,18 @@ internal partial class Module1
     /// </summary>
     internal static unsafe unsigned IntVectorSize(IntVector* self)
     {
-        unsigned result = (((uint)(*(int*)((nuint)(long)self + 12UL)) == 0U) ? 0U : ((unsigned)(checked(*(int*)((nuint)(long)self + 16UL) - *(int*)((nuint)(long)self + 12UL)) >> 2)));
-        return result;
+        return (((uint)(*(int*)((nuint)(long)self + 12UL)) == 0U) ? 0U : ((unsigned)(checked(*(int*)((nuint)(long)self + 16UL) - *(int*)((nuint)(long)self + 12UL)) >> 2)));
     }
 
     internal static unsafe IntVectorIterator* BeginIntVector(IntVector* self, IntVectorIterator* result)
     {
         InitIntIterator(result, *(int**)((nuint)(long)self + 12UL), (_Container_base_aux*)(self));
-        IntVectorIterator* iterator = result;
-        return iterator;
+        return result;
     }
 
     internal static unsafe unsigned IntVectorCapacity(IntVector* self)
     {
-        unsigned result = (unsigned)(*(int*)((nuint)(long)self + 16UL) - *(int*)((nuint)(long)self + 12UL) >> 2);
-        return result;
+        return (unsigned)(*(int*)((nuint)(long)self + 16UL) - *(int*)((nuint)(long)self + 12UL) >> 2);
     }
 
     /// <summary>
@@ -452,8 +419,7 @@ internal partial class Module1
     internal static unsafe int* InsertIntRange(IntVector* self, int* _Ptr, unsigned _Count, int* _Val)
     {
         UninitFillInts(_Ptr, _Count, _Val, checked((Frame*)((nuint)self + 8UL)));
-        int* result = checked(_Ptr + (int)(_Count));
-        return result;
+        return checked(_Ptr + (int)(_Count));
     }
 
     internal static unsafe Frame* GetIntAllocator(Frame* self)
@@ -469,21 +435,18 @@ internal partial class Module1
 
     internal static unsafe int* DerefIntIterator(IntVectorIterator* self)
     {
-        int* result = GetIntIteratorValue((IntIterator*)(self));
-        return result;
+        return GetIntIteratorValue((IntIterator*)(self));
     }
 
     internal static unsafe IntVectorIterator* EndIntVector(IntVector* self, IntVectorIterator* result)
     {
         InitIntIterator(result, *(int**)((nuint)(long)self + 16UL), (_Container_base_aux*)(self));
-        IntVectorIterator* iterator = result;
-        return iterator;
+        return result;
     }
 
     internal static unsafe unsigned IntVectorMaxSize(IntVector* self)
     {
-        unsigned result = MaxIntAllocatorSize(checked((Frame*)((nuint)self + 8UL)));
-        return result;
+        return MaxIntAllocatorSize(checked((Frame*)((nuint)self + 8UL)));
     }
 
     internal static unsafe void DestroyIntRange(IntVector* self, int* _First, int* _Last)
@@ -493,13 +456,12 @@ internal partial class Module1
 
     internal static unsafe void DeallocateInts(Frame* self, int* _Ptr, unsigned __unnamed001)
     {
-        delete((void*)checked(_Ptr));
+        delete(checked(_Ptr));
     }
 
     internal static unsafe int* AllocateInts(Frame* self, unsigned _Count)
     {
-        int* result = AllocateIntStorage(_Count, null);
-        return result;
+        return AllocateIntStorage(_Count, null);
     }
 
     internal static unsafe IntVectorIterator* InitIntIterator(IntVectorIterator* self, int* _Ptr, _Container_base_aux* _Pvector)
@@ -510,8 +472,7 @@ internal partial class Module1
 
     internal static unsafe IntVectorIterator* RetreatIntIterator(IntVectorIterator* self, int _Off)
     {
-        IntVectorIterator* result = AdvanceIntIterator(self, checked(-_Off));
-        return result;
+        return AdvanceIntIterator(self, checked(-_Off));
     }
 
     internal static unsafe int* GetIntIteratorValue(IntIterator* self)
@@ -526,8 +487,7 @@ internal partial class Module1
         {
             _invalid_parameter_noinfo();
         }
-        int* result = *(int**)((nuint)(long)self + 4UL);
-        return result;
+        return *(int**)((nuint)(long)self + 4UL);
     }
 
     internal static unsafe int IntIteratorDistance(IntIterator* self, IntIterator* _Right)
@@ -538,8 +498,7 @@ internal partial class Module1
         }
         // Byte difference divided by 4 gives an element count. Both iterators must belong to the
         // same container.
-        int result = checked(*(int*)((nuint)(long)self + 4UL) - *(int*)((nuint)(long)_Right + 4UL) >> 2);
-        return result;
+        return checked(*(int*)((nuint)(long)self + 4UL) - *(int*)((nuint)(long)_Right + 4UL) >> 2);
     }
 
     internal static unsafe unsigned MaxIntAllocatorSize(Frame* self)
@@ -547,15 +506,13 @@ internal partial class Module1
         // The largest int count, 0x3FFFFFFF, keeps count * 4 within 32 bits. The ternary never
         // yields 0.
         unsigned _Count = 1073741823U;
-        unsigned result = (0U < _Count) ? _Count : 1U;
-        return result;
+        return (0U < _Count) ? _Count : 1U;
     }
 
     internal static unsafe IntVectorIterator* AdvanceIntIterator(IntVectorIterator* self, int _Off)
     {
         MoveIntIterator((IntIterator*)(self), _Off);
-        IntVectorIterator* result = self;
-        return result;
+        return self;
     }
 
     internal static unsafe IntIterator* SetIntIterator(IntIterator* self, int* _Ptr, _Container_base_aux* _Pvector)
@@ -597,14 +554,12 @@ internal partial class Module1
             _invalid_parameter_noinfo();
         }
         *(int*)((nuint)(long)self + 4UL) = *(int*)((nuint)(long)self + 4UL) + _Off * 4;
-        IntIterator* result = self;
-        return result;
+        return self;
     }
 
     internal static unsafe int* UninitCopyIntRange(IntVector* self, int* _First, int* _Last, int* _Ptr)
     {
-        int* result = UninitCopyInts(_First, _Last, _Ptr, checked((Frame*)((nuint)self + 8UL)));
-        return result;
+        return UninitCopyInts(_First, _Last, _Ptr, checked((Frame*)((nuint)self + 8UL)));
     }
 
     internal static unsafe AllocatorHolder* InitGxFromAllocator(AllocatorHolder* self, Frame* allocator)
@@ -614,9 +569,7 @@ internal partial class Module1
 
     internal static unsafe _Scalar_ptr_iterator_tag MakeScalarPtrTag(int** first, int** last)
     {
-        _Scalar_ptr_iterator_tag result = default(_Scalar_ptr_iterator_tag), _Dummy = default(_Scalar_ptr_iterator_tag);
-        result = _Dummy;
-        return result;
+        return default(_Scalar_ptr_iterator_tag);
     }
 
     internal static unsafe void FillIntRange(int* _First, unsigned _Count, int* _Val, Frame* __unnamed003, _Scalar_ptr_iterator_tag __unnamed004, _Range_checked_iterator_tag __unnamed005)
@@ -630,8 +583,7 @@ internal partial class Module1
 
     internal static unsafe int* ReadIntIterator(int** _It)
     {
-        int* result = ReadIntIterator(_It, default(_Unchanged_checked_iterator_base_type_tag));
-        return result;
+        return ReadIntIterator(_It, default(_Unchanged_checked_iterator_base_type_tag));
     }
 
     internal static unsafe void FillIntRangeTo(int* _First, int* _Last, int* _Val)
@@ -644,27 +596,22 @@ internal partial class Module1
 
     internal static unsafe random_access_iterator_tag* PassIntIterTag(random_access_iterator_tag* tag, int** first, int** last)
     {
-        random_access_iterator_tag* result = tag;
-        return result;
+        return tag;
     }
 
     internal static unsafe _Undefined_move_tag MakeUndefinedMoveTag(int** iter)
     {
-        _Undefined_move_tag result = default(_Undefined_move_tag), _Dummy = default(_Undefined_move_tag);
-        result = _Dummy;
-        return result;
+        return default(_Undefined_move_tag);
     }
 
     internal static unsafe int* MoveIntRange(int* _First, int* _Last, int* _Dest, Frame* _Al, _Undefined_move_tag __unnamed004, _Range_checked_iterator_tag __unnamed005)
     {
-        int* result = MoveIntsUnchecked(_First, _Last, _Dest, _Al);
-        return result;
+        return MoveIntsUnchecked(_First, _Last, _Dest, _Al);
     }
 
     internal static unsafe int* ReadIntIterator(int** _It, _Unchanged_checked_iterator_base_type_tag __unnamed001)
     {
-        int* result = (int*)(*_It);
-        return result;
+        return *_It;
     }
 
     internal static unsafe int* MoveIntRangeBackward(int* _First, int* _Last, int* _Dest, random_access_iterator_tag __unnamed003, _Scalar_ptr_iterator_tag __unnamed004, _Range_checked_iterator_tag __unnamed005)
@@ -675,14 +622,12 @@ internal partial class Module1
         {
             memmove_s(_UDest, (unsigned)(_Count * 4), _First, (unsigned)(_Count * 4));
         }
-        int* result = _UDest;
-        return result;
+        return _UDest;
     }
 
     internal static unsafe random_access_iterator_tag* PassIntPtrTag(random_access_iterator_tag* tag, int** iter)
     {
-        random_access_iterator_tag* result = tag;
-        return result;
+        return tag;
     }
 
     internal static unsafe void FillIntsN(int* _First, unsigned _Count, int* _Val, _Range_checked_iterator_tag __unnamed003)
@@ -696,14 +641,12 @@ internal partial class Module1
     internal static unsafe int* CopyIntRange(int* _First, int* _Last, int* _Dest, Frame* __unnamed003, _Scalar_ptr_iterator_tag __unnamed004, _Range_checked_iterator_tag __unnamed005)
     {
         unsigned _Count = (unsigned)(checked((int)(_Last - _First)));
-        int* _UDest;
         int* destEnd = checked(_Dest + (int)(_Count));
         if (_Count > 0U)
         {
             memmove_s(_Dest, _Count * 4U, _First, _Count * 4U);
         }
-        _UDest = destEnd;
-        return _UDest;
+        return destEnd;
     }
 
     internal static unsafe SOutsInfo* InitOutsInfo(SOutsInfo* self)
@@ -832,28 +775,24 @@ internal partial class Module1
     internal static unsafe BlockVectorIterator* BeginBlockVector(BlockVector* self, BlockVectorIterator* result)
     {
         InitBlockIterator(result, *(ManagedBlock**)((nuint)(long)self + 12UL), (_Container_base_aux*)(self));
-        BlockVectorIterator* iterator = result;
-        return iterator;
+        return result;
     }
 
     internal static unsafe BlockVectorIterator* EndBlockVector(BlockVector* self, BlockVectorIterator* result)
     {
         InitBlockIterator(result, *(ManagedBlock**)((nuint)(long)self + 16UL), (_Container_base_aux*)(self));
-        BlockVectorIterator* iterator = result;
-        return iterator;
+        return result;
     }
 
     internal static unsafe unsigned BlockVectorSize(BlockVector* self)
     {
         // Elements here are 28 bytes, so the byte span is divided by 28, not shifted.
-        unsigned result = (unsigned)(checked(*(int*)((nuint)(long)self + 16UL) - *(int*)((nuint)(long)self + 12UL)) / 28);
-        return result;
+        return (unsigned)(checked(*(int*)((nuint)(long)self + 16UL) - *(int*)((nuint)(long)self + 12UL)) / 28);
     }
 
     internal static unsafe unsigned VertexVectorSize(VertexVector* self)
     {
-        unsigned result = (unsigned)(*(int*)((nuint)(long)self + 16UL) - *(int*)((nuint)(long)self + 12UL) >> 2);
-        return result;
+        return (unsigned)(*(int*)((nuint)(long)self + 16UL) - *(int*)((nuint)(long)self + 12UL) >> 2);
     }
 
     internal static unsafe SVertex** VertexAt(VertexVector* self, unsigned _Pos)
@@ -862,14 +801,12 @@ internal partial class Module1
         {
             _invalid_parameter_noinfo();
         }
-        SVertex** result = *(SVertex***)((nuint)(long)self + 12UL) + _Pos;
-        return result;
+        return *(SVertex***)((nuint)(long)self + 12UL) + _Pos;
     }
 
     internal static unsafe unsigned MaterialVectorSize(MaterialVector* self)
     {
-        unsigned result = (unsigned)(*(int*)((nuint)(long)self + 16UL) - *(int*)((nuint)(long)self + 12UL) >> 2);
-        return result;
+        return (unsigned)(*(int*)((nuint)(long)self + 16UL) - *(int*)((nuint)(long)self + 12UL) >> 2);
     }
 
     internal static unsafe STBMaterial** MaterialAt(MaterialVector* self, unsigned _Pos)
@@ -878,14 +815,12 @@ internal partial class Module1
         {
             _invalid_parameter_noinfo();
         }
-        STBMaterial** result = *(STBMaterial***)((nuint)(long)self + 12UL) + _Pos;
-        return result;
+        return *(STBMaterial***)((nuint)(long)self + 12UL) + _Pos;
     }
 
     internal static unsafe unsigned ElementVectorCount(ElementVector* self)
     {
-        unsigned result = (unsigned)(*(int*)((nuint)(long)self + 16UL) - *(int*)((nuint)(long)self + 12UL) >> 2);
-        return result;
+        return (unsigned)(*(int*)((nuint)(long)self + 16UL) - *(int*)((nuint)(long)self + 12UL) >> 2);
     }
 
     internal static unsafe BlockVectorIterator* InitBlockIterator(BlockVectorIterator* self)
@@ -896,15 +831,13 @@ internal partial class Module1
 
     internal static unsafe ManagedBlock* GetBlockIteratorBase(BlockVectorIterator* self)
     {
-        ManagedBlock* result = GetBlockIteratorPointer((BlockIteratorBase*)(self));
-        return result;
+        return GetBlockIteratorPointer((BlockIteratorBase*)(self));
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool BlockIteratorNotEqual(BlockIteratorBase* self, BlockIteratorBase* _Right)
     {
-        bool result = !BlockIteratorEqual(self, _Right);
-        return result;
+        return !BlockIteratorEqual(self, _Right);
     }
 
     internal static unsafe void ClearSectorList(SectorList* self)
@@ -924,8 +857,7 @@ internal partial class Module1
 
     internal static unsafe unsigned BlockVectorCount(BlockVector* self)
     {
-        unsigned result = (((uint)(*(int*)((nuint)(long)self + 12UL)) == 0U) ? 0U : ((unsigned)(checked((*(int*)((nuint)(long)self + 20UL) - *(int*)((nuint)(long)self + 12UL)) / 28))));
-        return result;
+        return (((uint)(*(int*)((nuint)(long)self + 12UL)) == 0U) ? 0U : ((unsigned)(checked((*(int*)((nuint)(long)self + 20UL) - *(int*)((nuint)(long)self + 12UL)) / 28))));
     }
 
     /// <summary>
@@ -978,8 +910,7 @@ internal partial class Module1
     internal static unsafe ManagedBlock* InsertBlocks(BlockVector* self, ManagedBlock* _Ptr, unsigned _Count, ManagedBlock* _Val)
     {
         UninitFillBlocks(_Ptr, _Count, _Val, (Session*)checked((BlockVector*)((nuint)self + 8UL)));
-        ManagedBlock* result = checked(_Ptr + (int)(_Count));
-        return result;
+        return checked(_Ptr + (int)(_Count));
     }
 
     internal static unsafe Session* GetBlockAllocator(Session* self)
@@ -995,7 +926,6 @@ internal partial class Module1
 
     internal static unsafe unsigned MaterialVectorCount(MaterialVector* self)
     {
-        unsigned result = (((uint)(*(int*)((nuint)(long)self + 12UL)) == 0U) ? 0U : ((unsigned)(checked(*(int*)((nuint)(long)self + 20UL) - *(int*)((nuint)(long)self + 12UL)) >> 2)));
-        return result;
+        return (((uint)(*(int*)((nuint)(long)self + 12UL)) == 0U) ? 0U : ((unsigned)(checked(*(int*)((nuint)(long)self + 20UL) - *(int*)((nuint)(long)self + 12UL)) >> 2)));
     }
 }

@@ -1,11 +1,9 @@
-using h;
 using Microsoft.Win32;
 using std;
 using System;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using System.Security;
-using System.Windows.Forms;
 
 // ── Static imported functions wrapped in a Module1 utility class ──
 
