@@ -112,8 +112,8 @@ namespace Tests.KOFEdit2
             Control<TrackBar>("trkOpacity").Value = 40;
             Gui.Call(form, "trkOpacity_Scroll", null, EventArgs.Empty);
             Control<ComboBox>("cmbShaders").SelectedItem = "lightmap";
-            Control<RadioButton>("radioButton1").Checked = true;
-            Gui.Call(form, "radioButton3_Click", null, EventArgs.Empty);
+            Control<RadioButton>("radLayer2").Checked = true;
+            Gui.Call(form, "radLayer_Click", null, EventArgs.Empty);
             form.changeTexture("lightmap.png");
             Control<ComboBox>("cmbWizards").SelectedIndex = 2;
             form.applyWizard();

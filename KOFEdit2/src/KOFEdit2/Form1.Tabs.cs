@@ -2,7 +2,6 @@ using System;
 using System.Globalization;
 using System.IO;
 using System.Linq;
-using System.Windows.Forms;
 using K2D;
 
 namespace KOFEdit2

@@ -45,9 +45,9 @@ namespace KOFEdit2
 		private System.Windows.Forms.MenuItem menuItem5;
 		private System.Windows.Forms.ProgressBar progressBar1;
 		private System.Windows.Forms.RadioButton radLayer1;
-		private System.Windows.Forms.RadioButton radioButton1;
-		private System.Windows.Forms.RadioButton radioButton2;
-		private System.Windows.Forms.RadioButton radioButton3;
+		private System.Windows.Forms.RadioButton radLayer2;
+		private System.Windows.Forms.RadioButton radLayer3;
+		private System.Windows.Forms.RadioButton radLayer4;
 		private System.Windows.Forms.TextBox txtTexture;
 		private System.Windows.Forms.Button butBrowse;
 		private System.Windows.Forms.Button button1;
@@ -62,7 +62,7 @@ namespace KOFEdit2
 		private System.Windows.Forms.CheckBox chkDoubleFace;
 		private System.Windows.Forms.CheckBox chkUseZBuffer;
 		private System.Windows.Forms.CheckBox chkNOZWrite;
-		private System.Windows.Forms.GroupBox butVars;
+		private System.Windows.Forms.GroupBox grpVars;
 		private System.Windows.Forms.ComboBox cmbShaders;
 		private System.Windows.Forms.TabPage tabPage3;
 		private System.Windows.Forms.ListBox lbTrackRefs;
@@ -170,8 +170,8 @@ namespace KOFEdit2
 		private System.Windows.Forms.Button butMoveLast;
 		private System.Windows.Forms.Button butMakeLOD;
 		private System.Windows.Forms.Button butRotateRoll;
-		private System.Windows.Forms.RadioButton radioButton4;
-		private System.Windows.Forms.RadioButton radioButton5;
+		private System.Windows.Forms.RadioButton radLayer6;
+		private System.Windows.Forms.RadioButton radLayer5;
 		private System.Windows.Forms.Button butSimplifyMaterials;
 		private System.Windows.Forms.MenuItem menuItem14;
 		private System.Windows.Forms.MenuItem menuItem15;
@@ -301,9 +301,9 @@ namespace KOFEdit2
 			this.chkDoubleFace = new System.Windows.Forms.CheckBox();
 			this.txtAlphaRef = new System.Windows.Forms.TextBox();
 			this.chkAlphaTest = new System.Windows.Forms.CheckBox();
-			this.butVars = new System.Windows.Forms.GroupBox();
-			this.radioButton4 = new System.Windows.Forms.RadioButton();
-			this.radioButton5 = new System.Windows.Forms.RadioButton();
+			this.grpVars = new System.Windows.Forms.GroupBox();
+			this.radLayer6 = new System.Windows.Forms.RadioButton();
+			this.radLayer5 = new System.Windows.Forms.RadioButton();
 			this.chkActive = new System.Windows.Forms.CheckBox();
 			this.butRemoveTexture = new System.Windows.Forms.Button();
 			this.checkBox1 = new System.Windows.Forms.CheckBox();
@@ -314,9 +314,9 @@ namespace KOFEdit2
 			this.cmbWizards = new System.Windows.Forms.ComboBox();
 			this.butBrowse = new System.Windows.Forms.Button();
 			this.txtTexture = new System.Windows.Forms.TextBox();
-			this.radioButton3 = new System.Windows.Forms.RadioButton();
-			this.radioButton2 = new System.Windows.Forms.RadioButton();
-			this.radioButton1 = new System.Windows.Forms.RadioButton();
+			this.radLayer4 = new System.Windows.Forms.RadioButton();
+			this.radLayer3 = new System.Windows.Forms.RadioButton();
+			this.radLayer2 = new System.Windows.Forms.RadioButton();
 			this.radLayer1 = new System.Windows.Forms.RadioButton();
 			this.chkAlphaBlend = new System.Windows.Forms.CheckBox();
 			this.trkOpacity = new System.Windows.Forms.TrackBar();
@@ -451,7 +451,7 @@ namespace KOFEdit2
 			this.radPerspective = new System.Windows.Forms.RadioButton();
 			this.tabControl1.SuspendLayout();
 			this.tabPage1.SuspendLayout();
-			this.butVars.SuspendLayout();
+			this.grpVars.SuspendLayout();
 			this.trkOpacity.BeginInit();
 			this.tabPage2.SuspendLayout();
 			this.tabPage3.SuspendLayout();
@@ -678,7 +678,7 @@ namespace KOFEdit2
 			this.tabPage1.Controls.Add(this.chkDoubleFace);
 			this.tabPage1.Controls.Add(this.txtAlphaRef);
 			this.tabPage1.Controls.Add(this.chkAlphaTest);
-			this.tabPage1.Controls.Add(this.butVars);
+			this.tabPage1.Controls.Add(this.grpVars);
 			this.tabPage1.Controls.Add(this.chkAlphaBlend);
 			this.tabPage1.Controls.Add(this.trkOpacity);
 			this.tabPage1.Controls.Add(this.panEmissive);
@@ -778,50 +778,50 @@ namespace KOFEdit2
 			this.chkAlphaTest.CheckStateChanged += new System.EventHandler(this.chkAlphaTest_CheckStateChanged);
 			this.chkAlphaTest.Click += new System.EventHandler(this.chkAlphaTest_Click);
 			// 
-			// butVars
+			// grpVars
 			// 
-			this.butVars.Controls.Add(this.radioButton4);
-			this.butVars.Controls.Add(this.radioButton5);
-			this.butVars.Controls.Add(this.chkActive);
-			this.butVars.Controls.Add(this.butRemoveTexture);
-			this.butVars.Controls.Add(this.checkBox1);
-			this.butVars.Controls.Add(this.cmbMipFilter);
-			this.butVars.Controls.Add(this.cmbMagMinFilter);
-			this.butVars.Controls.Add(this.cmbShaders);
-			this.butVars.Controls.Add(this.button1);
-			this.butVars.Controls.Add(this.cmbWizards);
-			this.butVars.Controls.Add(this.butBrowse);
-			this.butVars.Controls.Add(this.txtTexture);
-			this.butVars.Controls.Add(this.radioButton3);
-			this.butVars.Controls.Add(this.radioButton2);
-			this.butVars.Controls.Add(this.radioButton1);
-			this.butVars.Controls.Add(this.radLayer1);
-			this.butVars.Location = new System.Drawing.Point(360, 0);
-			this.butVars.Name = "butVars";
-			this.butVars.Size = new System.Drawing.Size(640, 112);
-			this.butVars.TabIndex = 10;
-			this.butVars.TabStop = false;
-			this.butVars.Text = "vars";
+			this.grpVars.Controls.Add(this.radLayer6);
+			this.grpVars.Controls.Add(this.radLayer5);
+			this.grpVars.Controls.Add(this.chkActive);
+			this.grpVars.Controls.Add(this.butRemoveTexture);
+			this.grpVars.Controls.Add(this.checkBox1);
+			this.grpVars.Controls.Add(this.cmbMipFilter);
+			this.grpVars.Controls.Add(this.cmbMagMinFilter);
+			this.grpVars.Controls.Add(this.cmbShaders);
+			this.grpVars.Controls.Add(this.button1);
+			this.grpVars.Controls.Add(this.cmbWizards);
+			this.grpVars.Controls.Add(this.butBrowse);
+			this.grpVars.Controls.Add(this.txtTexture);
+			this.grpVars.Controls.Add(this.radLayer4);
+			this.grpVars.Controls.Add(this.radLayer3);
+			this.grpVars.Controls.Add(this.radLayer2);
+			this.grpVars.Controls.Add(this.radLayer1);
+			this.grpVars.Location = new System.Drawing.Point(360, 0);
+			this.grpVars.Name = "grpVars";
+			this.grpVars.Size = new System.Drawing.Size(640, 112);
+			this.grpVars.TabIndex = 10;
+			this.grpVars.TabStop = false;
+			this.grpVars.Text = "vars";
 			// 
-			// radioButton4
+			// radLayer6
 			// 
-			this.radioButton4.Appearance = System.Windows.Forms.Appearance.Button;
-			this.radioButton4.Location = new System.Drawing.Point(130, 16);
-			this.radioButton4.Name = "radioButton4";
-			this.radioButton4.Size = new System.Drawing.Size(20, 20);
-			this.radioButton4.TabIndex = 16;
-			this.radioButton4.Text = "6";
-			this.radioButton4.Click += new System.EventHandler(this.radioButton3_Click);
+			this.radLayer6.Appearance = System.Windows.Forms.Appearance.Button;
+			this.radLayer6.Location = new System.Drawing.Point(130, 16);
+			this.radLayer6.Name = "radLayer6";
+			this.radLayer6.Size = new System.Drawing.Size(20, 20);
+			this.radLayer6.TabIndex = 16;
+			this.radLayer6.Text = "6";
+			this.radLayer6.Click += new System.EventHandler(this.radLayer_Click);
 			// 
-			// radioButton5
+			// radLayer5
 			// 
-			this.radioButton5.Appearance = System.Windows.Forms.Appearance.Button;
-			this.radioButton5.Location = new System.Drawing.Point(106, 16);
-			this.radioButton5.Name = "radioButton5";
-			this.radioButton5.Size = new System.Drawing.Size(18, 20);
-			this.radioButton5.TabIndex = 15;
-			this.radioButton5.Text = "5";
-			this.radioButton5.Click += new System.EventHandler(this.radioButton3_Click);
+			this.radLayer5.Appearance = System.Windows.Forms.Appearance.Button;
+			this.radLayer5.Location = new System.Drawing.Point(106, 16);
+			this.radLayer5.Name = "radLayer5";
+			this.radLayer5.Size = new System.Drawing.Size(18, 20);
+			this.radLayer5.TabIndex = 15;
+			this.radLayer5.Text = "5";
+			this.radLayer5.Click += new System.EventHandler(this.radLayer_Click);
 			// 
 			// chkActive
 			// 
@@ -919,36 +919,36 @@ namespace KOFEdit2
 			this.txtTexture.Size = new System.Drawing.Size(336, 20);
 			this.txtTexture.TabIndex = 4;
 			// 
-			// radioButton3
+			// radLayer4
 			// 
-			this.radioButton3.Appearance = System.Windows.Forms.Appearance.Button;
-			this.radioButton3.Location = new System.Drawing.Point(80, 16);
-			this.radioButton3.Name = "radioButton3";
-			this.radioButton3.Size = new System.Drawing.Size(20, 20);
-			this.radioButton3.TabIndex = 3;
-			this.radioButton3.Text = "4";
-			this.radioButton3.Click += new System.EventHandler(this.radioButton3_Click);
+			this.radLayer4.Appearance = System.Windows.Forms.Appearance.Button;
+			this.radLayer4.Location = new System.Drawing.Point(80, 16);
+			this.radLayer4.Name = "radLayer4";
+			this.radLayer4.Size = new System.Drawing.Size(20, 20);
+			this.radLayer4.TabIndex = 3;
+			this.radLayer4.Text = "4";
+			this.radLayer4.Click += new System.EventHandler(this.radLayer_Click);
 			// 
-			// radioButton2
+			// radLayer3
 			// 
-			this.radioButton2.Appearance = System.Windows.Forms.Appearance.Button;
-			this.radioButton2.Location = new System.Drawing.Point(56, 16);
-			this.radioButton2.Name = "radioButton2";
-			this.radioButton2.Size = new System.Drawing.Size(18, 20);
-			this.radioButton2.TabIndex = 2;
-			this.radioButton2.Text = "3";
-			this.radioButton2.Click += new System.EventHandler(this.radioButton3_Click);
-			this.radioButton2.CheckedChanged += new System.EventHandler(this.radioButton2_CheckedChanged);
+			this.radLayer3.Appearance = System.Windows.Forms.Appearance.Button;
+			this.radLayer3.Location = new System.Drawing.Point(56, 16);
+			this.radLayer3.Name = "radLayer3";
+			this.radLayer3.Size = new System.Drawing.Size(18, 20);
+			this.radLayer3.TabIndex = 2;
+			this.radLayer3.Text = "3";
+			this.radLayer3.Click += new System.EventHandler(this.radLayer_Click);
+			this.radLayer3.CheckedChanged += new System.EventHandler(this.radLayer3_CheckedChanged);
 			// 
-			// radioButton1
+			// radLayer2
 			// 
-			this.radioButton1.Appearance = System.Windows.Forms.Appearance.Button;
-			this.radioButton1.Location = new System.Drawing.Point(32, 16);
-			this.radioButton1.Name = "radioButton1";
-			this.radioButton1.Size = new System.Drawing.Size(18, 20);
-			this.radioButton1.TabIndex = 1;
-			this.radioButton1.Text = "2";
-			this.radioButton1.Click += new System.EventHandler(this.radioButton3_Click);
+			this.radLayer2.Appearance = System.Windows.Forms.Appearance.Button;
+			this.radLayer2.Location = new System.Drawing.Point(32, 16);
+			this.radLayer2.Name = "radLayer2";
+			this.radLayer2.Size = new System.Drawing.Size(18, 20);
+			this.radLayer2.TabIndex = 1;
+			this.radLayer2.Text = "2";
+			this.radLayer2.Click += new System.EventHandler(this.radLayer_Click);
 			// 
 			// radLayer1
 			// 
@@ -960,7 +960,7 @@ namespace KOFEdit2
 			this.radLayer1.TabIndex = 0;
 			this.radLayer1.TabStop = true;
 			this.radLayer1.Text = "1";
-			this.radLayer1.Click += new System.EventHandler(this.radioButton3_Click);
+			this.radLayer1.Click += new System.EventHandler(this.radLayer_Click);
 			// 
 			// chkAlphaBlend
 			// 
@@ -2266,8 +2266,8 @@ namespace KOFEdit2
 			this.tabControl1.ResumeLayout(false);
 			this.tabPage1.ResumeLayout(false);
 			this.tabPage1.PerformLayout();
-			this.butVars.ResumeLayout(false);
-			this.butVars.PerformLayout();
+			this.grpVars.ResumeLayout(false);
+			this.grpVars.PerformLayout();
 			this.trkOpacity.EndInit();
 			this.tabPage2.ResumeLayout(false);
 			this.tabPage3.ResumeLayout(false);
@@ -2362,8 +2362,7 @@ namespace KOFEdit2
 
 		private void menuItem2_Click(object sender, System.EventArgs e)
 		{
-			string oldDir = null;
-			oldDir = Environment.CurrentDirectory;
+			string oldDir = Environment.CurrentDirectory;
 			// The dialog can change the current directory, so the saved one is put back before
 			// loading to keep relative paths tied to the start folder.
 			if(this.openFileDialog1.ShowDialog() == DialogResult.OK)
@@ -2417,16 +2416,14 @@ namespace KOFEdit2
 
 			for(int i = 0;i<treeView1.Nodes.Count;i++)
 			{
-				if ((int) ((SPointer)treeView1.Nodes[i].Tag).pointer == ns)
+				if (((SPointer)treeView1.Nodes[i].Tag).pointer == ns)
 				{
-					Color tmp = System.Drawing.Color.Red;
-					this.treeView1.Nodes[i].ForeColor = tmp;
+					this.treeView1.Nodes[i].ForeColor = System.Drawing.Color.Red;
 					treeView1.SelectedNode = treeView1.Nodes[i];
 				}
 				else
 				{
-					Color tmp = Color.Black;
-					this.treeView1.Nodes[i].ForeColor = tmp;
+					this.treeView1.Nodes[i].ForeColor = Color.Black;
 				}
 			}
 
@@ -2453,9 +2450,9 @@ namespace KOFEdit2
 				// Channel 0 is diffuse; ambient, specular and emissive use 1 to 3. Bytes become
 				// 0..1 floats, so 128 gives about 0.502.
 				setColor(0, 
-					(float)(this.panDiffuse.BackColor.R) / 255f,
-					(float)(this.panDiffuse.BackColor.G) / 255f,
-					(float)(this.panDiffuse.BackColor.B) / 255f);
+					this.panDiffuse.BackColor.R / 255f,
+					this.panDiffuse.BackColor.G / 255f,
+					this.panDiffuse.BackColor.B / 255f);
 			}
 			lockMouse(false);
 
@@ -2482,9 +2479,9 @@ namespace KOFEdit2
 				this.panAmbient.BackColor = this.colorDialog1.Color;
 
 				setColor(1, 
-					(float)(this.panAmbient.BackColor.R) / 255f,
-					(float)(this.panAmbient.BackColor.G) / 255f,
-					(float)(this.panAmbient.BackColor.B) / 255f);
+					this.panAmbient.BackColor.R / 255f,
+					this.panAmbient.BackColor.G / 255f,
+					this.panAmbient.BackColor.B / 255f);
 
 
 			}
@@ -2500,9 +2497,9 @@ namespace KOFEdit2
 				this.panSpecular.BackColor = this.colorDialog1.Color;
 
 				setColor(2, 
-					(float)(this.panSpecular.BackColor.R) / 255f,
-					(float)(this.panSpecular.BackColor.G) / 255f,
-					(float)(this.panSpecular.BackColor.B) / 255f);
+					this.panSpecular.BackColor.R / 255f,
+					this.panSpecular.BackColor.G / 255f,
+					this.panSpecular.BackColor.B / 255f);
 
 
 			}
@@ -2518,9 +2515,9 @@ namespace KOFEdit2
 				this.panEmissive.BackColor = this.colorDialog1.Color;
 
 				setColor(3, 
-					(float)(this.panEmissive.BackColor.R) / 255f,
-					(float)(this.panEmissive.BackColor.G) / 255f,
-					(float)(this.panEmissive.BackColor.B) / 255f);
+					this.panEmissive.BackColor.R / 255f,
+					this.panEmissive.BackColor.G / 255f,
+					this.panEmissive.BackColor.B / 255f);
 
 
 			}
@@ -2535,7 +2532,7 @@ namespace KOFEdit2
 				return;
 			// Slot 4 takes opacity in its first component only: a slider value of 0..100 maps to
 			// 0..1, so 50 gives 0.5.
-			setColor(4,(float)trkOpacity.Value/100f,0f,0f);
+			setColor(4,trkOpacity.Value/100f,0f,0f);
 		}
 
 		private void chkAlphaBlend_CheckedChanged(object sender, System.EventArgs e)
@@ -2575,7 +2572,7 @@ namespace KOFEdit2
 		/// </summary>
 		private void treeView1_AfterSelect(object sender, System.Windows.Forms.TreeViewEventArgs e)
 		{
-			setSelection((int)((SPointer)treeView1.SelectedNode.Tag).pointer,treeView1.SelectedNode.ImageIndex);
+			setSelection(((SPointer)treeView1.SelectedNode.Tag).pointer,treeView1.SelectedNode.ImageIndex);
 			treeView1.SelectedNode.ForeColor = Color.Red;
 			treeView1.SelectedImageIndex = treeView1.SelectedNode.ImageIndex;
 			dataGrid1.Visible = false;
@@ -2605,30 +2602,28 @@ namespace KOFEdit2
 		}
 
 		/// <summary>
-		/// Shared by all layer buttons. The layer index is the button label minus one. radioButton5
-		/// shows "5" and radioButton4 shows "6", so they map to 4 and 5.
+		/// Shared by all layer buttons. The layer index is the button label minus one.
 		/// </summary>
-		private void radioButton3_Click(object sender, System.EventArgs e)
+		private void radLayer_Click(object sender, System.EventArgs e)
 		{
 			if (radLayer1.Checked)
 				this.activeLayer = 0;
-			if (radioButton1.Checked)
+			if (radLayer2.Checked)
 				this.activeLayer = 1;
-			if (radioButton2.Checked)
+			if (radLayer3.Checked)
 				this.activeLayer = 2;
-			if (radioButton3.Checked)
+			if (radLayer4.Checked)
 				this.activeLayer = 3;
-			if (radioButton4.Checked)
+			if (radLayer6.Checked)
 				this.activeLayer = 5;
-			if (radioButton5.Checked)
+			if (radLayer5.Checked)
 				this.activeLayer = 4;
 			getActiveMaterial();
 		}
 
 		private void butBrowse_Click(object sender, System.EventArgs e)
 		{
-			string oldDir = null;
-			oldDir = Environment.CurrentDirectory;
+			string oldDir = Environment.CurrentDirectory;
 			if(this.openFileDialog1.ShowDialog() == DialogResult.OK)
 			{
 				Environment.CurrentDirectory = oldDir;
@@ -2642,9 +2637,8 @@ namespace KOFEdit2
 		/// </summary>
 		public void initStageWizards()
 		{
-			SStageWizard sw = null;
 			stageWizards = new ArrayList();
-			sw = new SStageWizard();
+			SStageWizard sw = new SStageWizard();
 			// An alpha argument of 0 stands for the diffuse source, as the wizard names show.
 			sw.alphaArg1 = 0;
 			sw.alphaArg2 = 0;
@@ -2652,7 +2646,6 @@ namespace KOFEdit2
 			sw.name = "Transparent Diffuse";
 			this.cmbWizards.Items.Add(sw.name);
 			this.stageWizards.Add(sw);
-			sw = null;
 			sw = new SStageWizard();
 			sw.alphaArg1 = (uint)SD3DTA.D3DTA_TEXTURE;
 			sw.alphaArg2 = 0;
@@ -2660,7 +2653,6 @@ namespace KOFEdit2
 			sw.name = "Transparent Texture";
 			this.cmbWizards.Items.Add(sw.name);
 			this.stageWizards.Add(sw);
-			sw = null;
 			sw = new SStageWizard();
 			sw.alphaArg1 = 0;
 			sw.alphaArg2 = (uint)SD3DTA.D3DTA_TEXTURE;
@@ -2668,7 +2660,6 @@ namespace KOFEdit2
 			sw.name = "Transparent Diffuse*Texture";
 			this.cmbWizards.Items.Add(sw.name);
 			this.stageWizards.Add(sw);
-			sw = null;
 			sw = new SStageWizard();
 			sw.alphaArg1 = 0;
 			sw.alphaArg2 = (uint)SD3DTA.D3DTA_TEXTURE;
@@ -2676,7 +2667,6 @@ namespace KOFEdit2
 			sw.name = "Transparent Diffuse+Texture";
 			this.cmbWizards.Items.Add(sw.name);
 			this.stageWizards.Add(sw);
-			sw = null;
 		}
 
 		private void button1_Click_1(object sender, System.EventArgs e)
@@ -2686,8 +2676,7 @@ namespace KOFEdit2
 
 		private void menuItem6_Click(object sender, System.EventArgs e)
 		{
-			string oldDir = null;
-			oldDir = Environment.CurrentDirectory;
+			string oldDir = Environment.CurrentDirectory;
 			// As with opening, the directory changed by the dialog is put back before saving.
 			if(this.saveFileDialog1.ShowDialog() == DialogResult.OK)
 			{
@@ -2698,8 +2687,7 @@ namespace KOFEdit2
 
 		private void menuItem7_Click(object sender, System.EventArgs e)
 		{		
-			string oldDir = null;
-			oldDir = Environment.CurrentDirectory;
+			string oldDir = Environment.CurrentDirectory;
 			if(this.openFileDialog1.ShowDialog() == DialogResult.OK)
 			{
 				Environment.CurrentDirectory = oldDir;
@@ -2944,7 +2932,6 @@ namespace KOFEdit2
 		private unsafe void butGenNormals_Click(object sender, System.EventArgs e)
 		{
 			Module1.awh(editInterface, 103);
-			return;
 		}
 
 		private void chkDoubleFace_CheckedChanged(object sender, System.EventArgs e)
@@ -3028,7 +3015,7 @@ namespace KOFEdit2
 		
 		}
 
-		private void radioButton2_CheckedChanged(object sender, System.EventArgs e)
+		private void radLayer3_CheckedChanged(object sender, System.EventArgs e)
 		{
 		
 		}
