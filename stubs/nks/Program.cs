@@ -1,4 +1,4 @@
-// Stand-in for the simulator nks.exe that the launcher (004_netKarPRONT) starts. It drives
+// Stand-in for the simulator nks.exe that the launcher (netKar_PRO_NT) starts. It drives
 // nothing: it prints what it was asked to run (the launch file Documents/netKar PRO/cfg/lg, or
 // with -r the replay named) and waits a few seconds as a session would last. A session (no -r)
 // then leaves what the simulator leaves: out/replay.nkr, whose header is the car, track and
