@@ -1,6 +1,5 @@
 using System;
 using telraTix;
-using System.Windows.Forms;
 using GalvoFen.Utils;
 using System.IO;
 using System.Globalization;

@@ -1,5 +1,3 @@
-using System;
-
 namespace netKar_PRO_NT
 {
 	/// <summary>

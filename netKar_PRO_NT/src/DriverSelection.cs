@@ -1,5 +1,4 @@
 using System;
-using System.ComponentModel;
 using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
@@ -169,8 +168,8 @@ namespace netKar_PRO_NT
             DriverCreateNew frmNewDriver = new DriverCreateNew();
 
 
-            Localizer localizer2 = new Localizer();
-            localizer2.localize(frmNewDriver, cmbLanguage.SelectedItem as string);
+            Localizer localizer = new Localizer();
+            localizer.localize(frmNewDriver, cmbLanguage.SelectedItem as string);
 
             // Refilled after the dialog so that a newly created profile shows up.
             frmNewDriver.ShowDialog(this);
@@ -212,9 +211,9 @@ namespace netKar_PRO_NT
 
         private void cmbLanguage_SelectedIndexChanged(object sender, EventArgs e)
         {
-            Localizer localizer1 = new Localizer();
+            Localizer localizer = new Localizer();
             // Items are file names without extension, which is what localize receives.
-            localizer1.localize(this, cmbLanguage.Items[cmbLanguage.SelectedIndex].ToString());
+            localizer.localize(this, cmbLanguage.Items[cmbLanguage.SelectedIndex].ToString());
 
             Globals.LanguageFile = cmbLanguage.Items[cmbLanguage.SelectedIndex].ToString();
         }

@@ -36,11 +36,11 @@ namespace netKar_PRO_NT
         /// <summary>
         /// Keeps cats free of duplicates using ordinal comparison, in order of first appearance.
         /// </summary>
-        private void addToCats(String ss) {
+        private void addToCats(String cat) {
             foreach (var i in cats) {
-                if (i == ss) return;
+                if (i == cat) return;
             }
-            cats.Add(ss);
+            cats.Add(cat);
         }
 
         /// <summary>
@@ -50,7 +50,7 @@ namespace netKar_PRO_NT
         private void initCarList() {
 
             String[] d = Directory.GetDirectories(Application.StartupPath + "/cars/");
-            String ss;
+            String unixName;
             String f;
             INIReader i;
             CarInfo c;
@@ -59,13 +59,13 @@ namespace netKar_PRO_NT
                
                 // Stripping the prefix leaves the bare folder name, which becomes unixName and
                 // builds later paths.
-                ss = str.Substring((Application.StartupPath + "/cars/").Length);
-                f = Application.StartupPath + "/cars/" + ss + "/ui.ini";
+                unixName = str.Substring((Application.StartupPath + "/cars/").Length);
+                f = Application.StartupPath + "/cars/" + unixName + "/ui.ini";
                 if (File.Exists(f)) {
                     i = new INIReader(f);
                     c = new CarInfo();
                     c.name = i.getString("UI", "NAME");
-                    c.unixName = ss;
+                    c.unixName = unixName;
                     c.cat = i.getString("UI", "CAT");
                     c.cat = "";
                     cars.Add(c);

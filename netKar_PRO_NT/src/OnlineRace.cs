@@ -3,7 +3,6 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
-using System.Drawing.Drawing2D;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
@@ -108,8 +107,7 @@ namespace netKar_PRO_NT
 		private void butBack_Click(object sender, EventArgs e)
         {
             this.timer1.Enabled = false;
-            MainPanel tmp = new MainPanel(Globals.Form1);
-            Globals.Form1.setActivePanel(tmp);
+            Globals.Form1.setActivePanel(new MainPanel(Globals.Form1));
         }
 
 		private void butHost_Click(object sender, EventArgs e)
@@ -305,7 +303,7 @@ namespace netKar_PRO_NT
                         }
                     }
                 }
-                catch (Exception ex)
+                catch (Exception)
                 {
                 }
                 Thread.Sleep(1);
@@ -572,7 +570,7 @@ namespace netKar_PRO_NT
                         }
                     }
                 }
-                catch (Exception ex)
+                catch (Exception)
                 {
                     break;
                 }

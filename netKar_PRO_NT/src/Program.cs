@@ -1,4 +1,3 @@
-using Microsoft.Win32;
 using System;
 using System.IO;
 using System.Windows.Forms;
@@ -23,13 +22,12 @@ namespace netKar_PRO_NT
                 {
                     if (Path.GetFileName(s).Length >= 16)
                     {
-                        string path = Path.GetFileName(s);
-                        string pptt = path.Substring(0, 15);
-                        Directory.Move(s, Application.StartupPath + "\\cars\\500abarth\\skins\\" + pptt);
+                        string shortName = Path.GetFileName(s).Substring(0, 15);
+                        Directory.Move(s, Application.StartupPath + "\\cars\\500abarth\\skins\\" + shortName);
                     }
                 }
             }
-            catch (Exception E)
+            catch (Exception)
             {
 
             }
@@ -39,7 +37,7 @@ namespace netKar_PRO_NT
         /// The audio check runs before the write check. Either failure shows its message and
         /// returns false, so Main exits before any folders are created.
         /// </summary>
-        private static bool checkStuff()
+        private static bool checkRequirements()
         {
             try
             {
@@ -49,7 +47,7 @@ namespace netKar_PRO_NT
                     return false;
                 }
             }
-            catch (Exception E)
+            catch (Exception)
             {
                 MessageBox.Show("XAudio not available. Please download and install the latest Microsoft DirectX");
                 return false;
@@ -92,7 +90,7 @@ namespace netKar_PRO_NT
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
 
-            if (!checkStuff()) return;
+            if (!checkRequirements()) return;
 
             prepareFolders();
             fixSkins();

@@ -1,10 +1,7 @@
 using System;
-using System.ComponentModel;
 using System.Diagnostics;
-using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
-using GalvoFen.Utils;
 using telraTix;
 
 namespace netKar_PRO_NT

@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using System.Threading;
 using System.Collections.Generic;
 using System.Globalization;
-using System.IO;
 
 namespace netKar_PRO_NT
 {
@@ -437,11 +436,11 @@ namespace netKar_PRO_NT
                     break;
                 case 3001:
                     di.poll();
-                    float aa = di.getAxisValue(steerJoy, steerAxis-1);
-                    // The player has turned the wheel 90 degrees left, so aa is the axis reading
+                    float quarterTurn = di.getAxisValue(steerJoy, steerAxis-1);
+                    // The player has turned the wheel 90 degrees left, so quarterTurn is the axis reading
                     // for that quarter turn. The full lock is twice the lock per side. Example: a
                     // reading of -0.5 gives 90 / 0.5 * 2 = 360.
-                    steerLock = ((90.0f / Math.Abs(aa)) * 2.0f);
+                    steerLock = ((90.0f / Math.Abs(quarterTurn)) * 2.0f);
                     MessageBox.Show("Steer lock="+((int)steerLock).ToString());
                     detectionStage = 2;
                     this.labMessage.Text = this.labStage2.Text;

@@ -1,10 +1,8 @@
 using System;
 using System.IO;
-using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using telraTix;
 using System.Globalization;
-using System.Web.UI;
 
 namespace netKar_PRO_NT
 {
@@ -214,10 +212,7 @@ namespace netKar_PRO_NT
 
 		public void save()
 		{
-			string fileName2 = fileName;
-			// The culture is not used for any value written below.
-			CultureInfo invariantCulture = new CultureInfo("en-us");
-			StreamWriter streamWriter = new StreamWriter(fileName2);
+			StreamWriter streamWriter = new StreamWriter(fileName);
 			streamWriter.WriteLine("[DRIVER]");
 			streamWriter.WriteLine(string.Concat("FIRST_NAME=", this.FirstName));
 			streamWriter.WriteLine(string.Concat("LAST_NAME=", this.LastName));
@@ -283,8 +278,7 @@ namespace netKar_PRO_NT
 			Number = (ushort)random.Next(100);
 
 			string folderName = FirstName + "_" + LastName;
-			string filename = Globals.myDocuments + "/drivers/" + folderName + "/" + folderName + ".ini";
-			fileName = filename;
+			fileName = Globals.myDocuments + "/drivers/" + folderName + "/" + folderName + ".ini";
 
 			Directory.CreateDirectory(Globals.myDocuments + "/drivers/" + folderName);
 

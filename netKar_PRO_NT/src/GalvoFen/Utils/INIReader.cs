@@ -42,30 +42,22 @@ namespace GalvoFen.Utils
         public float getFloat(string Section, string Key)
         {
             // A fixed culture keeps "1.5" parsing the same whatever the user's regional settings.
-            CultureInfo latinAmerica = new CultureInfo("en-us");
-            float value = 0;
+            CultureInfo usEnglish = new CultureInfo("en-us");
+            float value;
 
             // On parse failure TryParse leaves value at 0, so bad or empty entries read as 0.
             float.TryParse(getString(Section, Key),
-                                       NumberStyles.Float, latinAmerica, out value);
+                                       NumberStyles.Float, usEnglish, out value);
 
             return value;
         }
 
         public int getInt(string Section, string Key)
         {
-            int value = 0;
+            int value;
             // Uses the current culture; empty or non-numeric text yields 0.
             int.TryParse(getString(Section, Key), out value);
             return value;
         }
-    
-
-
-
-
-
-
-
     }
 }
