@@ -100,9 +100,9 @@ namespace nkUpdater
 
         void getFileAndVersionFromLine(string line,out string file,out int version)
         {
-            int atIndex = line.IndexOf("@");
-            file = line.Substring(0, atIndex);
-            version = int.Parse(line.Substring(atIndex + 1));
+            int delimiterPos = line.IndexOf("@");
+            file = line.Substring(0, delimiterPos);
+            version = int.Parse(line.Substring(delimiterPos + 1));
         }
 
         private void button1_Click(object sender, EventArgs e)
@@ -202,9 +202,9 @@ namespace nkUpdater
         public int version;
         public AutoUpdateFile(string line)
         {
-            int atIndex=line.IndexOf("@");
-            filename=line.Substring(0,atIndex);
-            version = int.Parse(line.Substring(atIndex + 1));
+            int delimiterPos=line.IndexOf("@");
+            filename=line.Substring(0,delimiterPos);
+            version = int.Parse(line.Substring(delimiterPos + 1));
         }
     }
     public class AutoUpdateDB
