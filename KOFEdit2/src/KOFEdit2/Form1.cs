@@ -1,9 +1,7 @@
 using System;
 using System.Drawing;
 using System.Collections;
-using System.ComponentModel;
 using System.Windows.Forms;
-using System.IO;
 
 namespace KOFEdit2
 {
