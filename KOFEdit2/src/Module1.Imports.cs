@@ -1,4 +1,3 @@
-using Microsoft.Win32;
 using std;
 using System;
 using System.Runtime.CompilerServices;

@@ -1,8 +1,6 @@
 using System;
 using System.IO;
-using System.Windows.Forms;
 using telraTix;
-using System.Globalization;
 
 namespace netKar_PRO_NT
 {
