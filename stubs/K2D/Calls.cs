@@ -3,7 +3,6 @@
 // and reported as one status line; nothing is drawn.
 using System;
 using System.Drawing;
-using System.Drawing.Imaging;
 using System.Linq;
 using K2D;
 
