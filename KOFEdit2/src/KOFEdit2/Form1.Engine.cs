@@ -123,8 +123,9 @@ namespace KOFEdit2
 		}
 
 		/// <summary>
-		/// The file chosen in the dialog, or null when it is cancelled; the directory that the
-		/// dialog may change is put back, as the File menu's handlers do.
+		/// The file chosen in the dialog, or null when it is cancelled. The dialog can change the
+		/// current directory: the saved one is put back, so relative paths stay tied to the start
+		/// folder.
 		/// </summary>
 		private static string chooseFile(FileDialog dialog)
 		{

@@ -2360,16 +2360,13 @@ namespace KOFEdit2
 
 		private void menuItem2_Click(object sender, System.EventArgs e)
 		{
-			string oldDir = Environment.CurrentDirectory;
-			// The dialog can change the current directory, so the saved one is put back before
-			// loading to keep relative paths tied to the start folder.
-			if(this.openFileDialog1.ShowDialog() == DialogResult.OK)
+			string file = chooseFile(openFileDialog1);
+			if(file != null)
 			{
-				Environment.CurrentDirectory = oldDir;
 				// The progress bar is visible only while the load runs; setProgress updates it in
 				// between.
 				progressBar1.Visible = true;
-				loadKOF(openFileDialog1.FileName,false);
+				loadKOF(file,false);
 				progressBar1.Visible = false;
 
 			}
@@ -2621,11 +2618,10 @@ namespace KOFEdit2
 
 		private void butBrowse_Click(object sender, System.EventArgs e)
 		{
-			string oldDir = Environment.CurrentDirectory;
-			if(this.openFileDialog1.ShowDialog() == DialogResult.OK)
+			string file = chooseFile(openFileDialog1);
+			if(file != null)
 			{
-				Environment.CurrentDirectory = oldDir;
-				changeTexture(openFileDialog1.FileName);
+				changeTexture(file);
 			}
 		}
 
@@ -2674,22 +2670,19 @@ namespace KOFEdit2
 
 		private void menuItem6_Click(object sender, System.EventArgs e)
 		{
-			string oldDir = Environment.CurrentDirectory;
-			// As with opening, the directory changed by the dialog is put back before saving.
-			if(this.saveFileDialog1.ShowDialog() == DialogResult.OK)
+			string file = chooseFile(saveFileDialog1);
+			if(file != null)
 			{
-				Environment.CurrentDirectory = oldDir;
-				saveKOF(saveFileDialog1.FileName,(int)SSaveKOFFlags.NONE);
+				saveKOF(file,(int)SSaveKOFFlags.NONE);
 			}
 		}
 
 		private void menuItem7_Click(object sender, System.EventArgs e)
 		{		
-			string oldDir = Environment.CurrentDirectory;
-			if(this.openFileDialog1.ShowDialog() == DialogResult.OK)
+			string file = chooseFile(openFileDialog1);
+			if(file != null)
 			{
-				Environment.CurrentDirectory = oldDir;
-				openASE(openFileDialog1.FileName,false);
+				openASE(file,false);
 			}
 		}
 
